@@ -1,7 +1,7 @@
 using System;
 using UnityEngine;
 using Game.Type;
-using WL;
+using static WL;
 
 public class CMemoryManager : MonoBehaviour
 {

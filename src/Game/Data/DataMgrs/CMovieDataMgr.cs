@@ -1,0 +1,9 @@
+namespace Game.Data.DataMgrs
+{
+    public class CMovieDataMgr
+    {
+        public void ResetMovieState()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CAdvertisementManager
+    {
+        public void RevPacketFromGS(string strPacket)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CCastleManage
+    {
+        public void RevMsgs(string strPacket)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CDismantleManager
+    {
+        public void RevDismantle(string strPacket)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CFlyMsgManager
+    {
+        public void AddMsg(string msg)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CGPSManager
+    {
+        public void RevGPSLocateResult(string strPacket, ref int iReadPos)
+        {
+        }
+    }
+}

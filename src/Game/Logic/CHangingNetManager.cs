@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CHangingNetManager
+    {
+        public void RevPacketFromGS(string strPacket)
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Game.Logic
+{
+    public class CMissionGuide : MonoBehaviour
+    {
+        public void OnCompleteLoginInGame()
+        {
+        }
+    }
+}

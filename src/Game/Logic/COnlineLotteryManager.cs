@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class COnlineLotteryManager
+    {
+        public void RevPacketFromGS(string strPacket)
+        {
+        }
+    }
+}

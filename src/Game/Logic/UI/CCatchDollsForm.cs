@@ -1,0 +1,13 @@
+namespace Game.Logic
+{
+    public class CCatchDollsForm
+    {
+        public void RevChangeItem(string strPacket, ref int iReadPos)
+        {
+        }
+
+        public void RevSubPoint(string strPacket, byte byKind)
+        {
+        }
+    }
+}

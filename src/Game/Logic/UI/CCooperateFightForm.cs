@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CCooperateFightForm
+    {
+        public void Disappear()
+        {
+        }
+    }
+}

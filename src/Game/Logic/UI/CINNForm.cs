@@ -1,0 +1,13 @@
+namespace Game.Logic
+{
+    public class CINNForm
+    {
+        public void Appear()
+        {
+        }
+
+        public void OnShowStateChange()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Game.Logic
+{
+    public class CMaintainForm
+    {
+        public bool mbShowMSMsg;
+    }
+}

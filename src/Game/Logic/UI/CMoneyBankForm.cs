@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CMoneyBankForm
+    {
+        public void Appear()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Game.Type;
+
+namespace Game.Logic
+{
+    public class CSaleToNpcForm
+    {
+        public void Appear(E_NpcStoreKind kind)
+        {
+        }
+    }
+}

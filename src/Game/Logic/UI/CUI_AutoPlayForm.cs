@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CUI_AutoPlayForm
+    {
+        public void DoStopWork(bool bFlag)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Game.Logic
+{
+    public class CUI_GroupForm
+    {
+        public void OnShowStateChange()
+        {
+        }
+    }
+}

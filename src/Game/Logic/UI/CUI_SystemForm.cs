@@ -1,0 +1,7 @@
+namespace Game.Logic
+{
+    public class CUI_SystemForm
+    {
+        public UIInput SerialInput;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Game.Type
+{
+    public struct RGameStatus
+    {
+        public E_LoadingStatus LoadingStatus;
+        public E_GameScene SceneStatus;
+    }
+}

@@ -1,0 +1,9 @@
+using Game.Type;
+
+namespace Game.Type.Role
+{
+    public class CFHorse
+    {
+        public E_Pose Pose_Kind { get; set; }
+    }
+}

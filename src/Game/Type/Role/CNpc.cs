@@ -1,0 +1,7 @@
+namespace Game.Type.Role
+{
+    public class CNpc
+    {
+        public byte SportExp { get; set; }
+    }
+}

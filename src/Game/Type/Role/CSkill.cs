@@ -1,0 +1,9 @@
+namespace Game.Type.Role
+{
+    public class CSkill
+    {
+        public void SetLv(int lv)
+        {
+        }
+    }
+}
