@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using UnityEngine;
+
 namespace Game.Logic
 {
     public static class UIHandle
@@ -37,8 +40,13 @@ namespace Game.Logic
         public static CUI_SystemForm UI_SystemForm { get; set; }
         public static CWarningMsgForm WarningMsgForm { get; set; }
 
-        public static void ChatMsgFormAdd(int kind, string msg, int p3)
+        // 聊天視窗: 收下一行訊息並顯示
+        public static List<string> ChatMsgs = new List<string>();
+
+        public static void ChatMsgFormAdd(int kind, string msg, int iSenderID)
         {
+            ChatMsgs.Add(msg);
+            Debug.Log("[聊天] " + msg);
         }
     }
 }
