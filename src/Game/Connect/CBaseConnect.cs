@@ -47,6 +47,14 @@ namespace Game.Connect
             return (T)oValue;
         }
 
+        // 讀出讀取位置之後的全部資料, 讀取位置移到封包尾
+        public static string PacketReadRest(string strPacket, ref int iReadPos)
+        {
+            string strRest = strPacket.Substring(iReadPos);
+            iReadPos = strPacket.Length;
+            return strRest;
+        }
+
         public static object PacketReadOne(string strPacket, E_PacketReadType eType, ref int iReadPos)
         {
             switch (eType)
