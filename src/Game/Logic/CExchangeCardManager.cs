@@ -1,9 +1,15 @@
+using Game.Connect;
+
 namespace Game.Logic
 {
+    // 換卡: 留下伺服器最後送來的資料
     public class CExchangeCardManager
     {
+        public string LastData { get { return m_strLastData; } } private string m_strLastData = string.Empty;
+
         public void RevServerPacket(string strPacket, ref int iReadPos)
         {
+            m_strLastData = CBaseConnect.PacketReadRest(strPacket, ref iReadPos);
         }
     }
 }

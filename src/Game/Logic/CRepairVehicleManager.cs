@@ -1,9 +1,15 @@
+using Game.Connect;
+
 namespace Game.Logic
 {
+    // 修理交通工具: 留下伺服器最後送來的資料
     public class CRepairVehicleManager
     {
+        public string LastData { get { return m_strLastData; } } private string m_strLastData = string.Empty;
+
         public void RevServerPacket(string strPacket, ref int iReadPos)
         {
+            m_strLastData = CBaseConnect.PacketReadRest(strPacket, ref iReadPos);
         }
     }
 }

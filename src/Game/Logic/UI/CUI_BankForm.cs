@@ -1,9 +1,16 @@
+using UnityEngine;
+
 namespace Game.Logic
 {
+    // 倉庫介面
     public class CUI_BankForm
     {
+        public bool IsShow { get { return m_bShow; } } private bool m_bShow;
+
         public void Appear()
         {
+            m_bShow = true;
+            Debug.Log("[仓库] " + CBankThingManage.Grids + "格");
         }
     }
 }

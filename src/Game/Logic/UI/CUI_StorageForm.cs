@@ -1,9 +1,16 @@
+using UnityEngine;
+
 namespace Game.Logic
 {
+    // 儲存箱介面 (開著時才有)
     public class CUI_StorageForm
     {
+        public int ExpBox { get { return m_iExpBox; } } private int m_iExpBox;
+
         public void DoReSetExpBox()
         {
+            m_iExpBox = WL.GameManager.StorageManager.ExpP;
+            Debug.Log("[储存箱] 经验药水 " + m_iExpBox);
         }
     }
 }

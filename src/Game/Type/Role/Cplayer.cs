@@ -129,12 +129,17 @@ namespace Game.Type.Role
         {
         }
 
-        public void FitEquip(ushort p1, byte p2, byte p3, byte p4, ushort p5, double p6, byte p7, byte p8, ushort p9, byte p10, ushort p11, bool p12)
+        // 物品欄該格的裝備帶著數值穿上
+        public void FitEquip(ushort wItemID, byte byItemIdx, byte byPart, byte byDurable, ushort wColor, double dLimitTime, byte byMaxDurable, byte byLevel, ushort wMagicID, byte byStar, ushort wSparID, bool bShowMsg)
         {
+            WL.GameManager.EquipManage.PutOn(WL.GameManager.EquipManage.Equips, byItemIdx, byPart, new CEquipData(wItemID, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID));
+            if (bShowMsg)
+                Game.Logic.UIHandle.AC_shortMsgForm.showMsg("装备已穿上", 2.0f);
         }
 
-        public void ItemIdxToEquipFNpc(byte p1, ushort p2, byte p3, byte p4, byte p5, ushort p6, double p7, byte p8, byte p9, ushort p10, byte p11, ushort p12)
+        public void ItemIdxToEquipFNpc(byte byNpcIdx, ushort wItemID, byte byItemIdx, byte byPart, byte byDurable, ushort wColor, double dLimitTime, byte byMaxDurable, byte byLevel, ushort wMagicID, byte byStar, ushort wSparID)
         {
+            WL.GameManager.EquipManage.PutOn(WL.GameManager.EquipManage.NpcEquips(byNpcIdx), byItemIdx, byPart, new CEquipData(wItemID, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID));
         }
 
         public bool isEnoughPlayTime;
