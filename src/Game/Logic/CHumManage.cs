@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using Game.Connect;
+using Game.Type;
 using Game.Type.Role;
 
 namespace Game.Logic
@@ -22,83 +25,202 @@ namespace Game.Logic
         {
         }
 
-        public Dictionary<int, CBasePlayer> OtherPlayers { get; set; }
+        public Dictionary<int, CBasePlayer> OtherPlayers { get; set; } = new Dictionary<int, CBasePlayer>();
 
+        // 類型 7 與 12 沒有種類: 角色 ID, 地圖 ID
         public void ChangeMap(string strPacket)
         {
+            int iReadPos = 0;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.MapID = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
+        // 自己, 或場景中的其他玩家
         public CBasePlayer FindPlayer(int id)
         {
-            return null;
+            if (WL.InGamePlayer != null && WL.InGamePlayer.ID == id)
+                return WL.InGamePlayer;
+            CBasePlayer tPlayer;
+            OtherPlayers.TryGetValue(id, out tPlayer);
+            return tPlayer;
         }
 
+        // 讀角色 ID 並找出該玩家
+        private CBasePlayer ReadPlayer(string strPacket, ref int iReadPos)
+        {
+            return FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
+        }
+
+        // 角色 ID, 是否脫下外裝 (byte)
         public void RevBodyOff(string strPacket, ref int iReadPos)
         {
+            SetBodyOff(ReadPlayer(strPacket, ref iReadPos), strPacket, ref iReadPos);
         }
 
+        // 自己: 是否脫下外裝 (byte)
         public void RevBodyOffMaster(string strPacket, ref int iReadPos)
         {
+            SetBodyOff(WL.InGamePlayer, strPacket, ref iReadPos);
         }
 
+        private static void SetBodyOff(CBasePlayer tPlayer, string strPacket, ref int iReadPos)
+        {
+            if (tPlayer != null)
+                tPlayer.isBodyOff = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) != 0;
+        }
+
+        // 角色 ID, 書櫃聲音, 桌面
         public void RevBookCaseData(string strPacket, ref int iReadPos)
         {
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+            {
+                tPlayer.BookSound = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+                tPlayer.BookDesk = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            }
         }
 
+        // 角色 ID, 桌面
         public void RevBookDeskData(string strPacket, ref int iReadPos)
         {
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.BookDesk = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
+        // 種類後: 角色 ID, 部位, 物品 ID
         public void RevEquip_OtherPlayer(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                ReadEquip(tPlayer, strPacket, ref iReadPos);
         }
 
+        // 種類後: 角色 ID, 再到結尾皆為 (部位, 物品 ID)
         public void RevEquipAll(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer == null)
+                return;
+            tPlayer.Equips.Clear();
+            while (iReadPos < strPacket.Length)
+                ReadEquip(tPlayer, strPacket, ref iReadPos);
         }
 
+        private static void ReadEquip(CBasePlayer tPlayer, string strPacket, ref int iReadPos)
+        {
+            byte byPart = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            tPlayer.Equips[byPart] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+        }
+
+        // 種類後: 角色 ID, X, Y
         public void RevOthetPlayersWalk(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+            {
+                tPlayer.X = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+                tPlayer.Y = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+            }
         }
 
+        // 種類後: 自己的 ID, 名字; 有了資料便建立自己的角色
         public void RevPlayerInfo(string strPacket)
         {
+            int iReadPos = 1;
+            Cplayer tPlayer = WL.InGamePlayer;
+            tPlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            tPlayer.Name = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
+            if (tPlayer.Role == null)
+                tPlayer.Role = new CRole();
         }
 
+        // 到結尾皆為 (角色 ID, 狀態)
         public void RevPlayersOnState(string strPacket, ref int iReadPos)
         {
+            while (iReadPos < strPacket.Length)
+                ReadState(strPacket, ref iReadPos);
         }
 
+        private void ReadState(string strPacket, ref int iReadPos)
+        {
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            byte byState = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.State = byState;
+        }
+
+        // 種類後: 角色 ID, 姿勢
         public void RevPose(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer == null)
+                return;
+            tPlayer.Pose_Kind = (E_Pose)CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            if (tPlayer.Role != null)
+                tPlayer.Role.SetPose(tPlayer.Pose_Kind);
         }
 
+        // 種類後: 角色 ID, 狀態
         public void RevSerRoleStateMsg(string strPacket)
         {
+            int iReadPos = 1;
+            ReadState(strPacket, ref iReadPos);
         }
 
+        // 自己: 屬性種類, 數值
         public void RevSetAttr(string strPacket, ref int iReadPos)
         {
+            byte byAttr = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            WL.InGamePlayer.Attrs[byAttr] = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
+        // patt 的四個位元組 (由低到高) 依序放進 pallet[kind] 起的四格, 每格不超過 maxValue
         public static void SeparatePatt(ref byte[] pallet, int patt, int kind, byte maxValue)
         {
+            if (pallet == null || pallet.Length < kind + 4)
+                Array.Resize(ref pallet, kind + 4);
+            for (int i = 0; i < 4; i++)
+                pallet[kind + i] = (byte)Math.Min((patt >> (8 * i)) & 0xFF, maxValue);
         }
 
+        // 種類後: 角色 ID, 稱號 ID
         public void SetTitle(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.Title = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
+        // 種類後: 角色 ID, 稱號文字
         public void SetTitleData(string strPacket)
         {
+            int iReadPos = 1;
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.TitleName = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
         }
 
+        // 角色 ID, 職業
         public void UpDateJob(string strPacket, ref int iReadPos)
         {
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.Job = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
+        // 角色 ID, 新等級
         public void UpLvDate(string strPacket, ref int iReadPos)
         {
+            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            if (tPlayer != null)
+                tPlayer.Lv = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
         public void RevTrainMsg(string strPacket, ref int iReadPos)

@@ -1,9 +1,29 @@
+using System;
+using System.Collections.Generic;
+using Game.Connect;
+using Game.Logic;
 using Game.Type;
 
 namespace Game.Type.Role
 {
     public class Cplayer : CBasePlayer
     {
+        // 自己的屬性 (種類 -> 數值)
+        public Dictionary<byte, int> Attrs = new Dictionary<byte, int>();
+        public int SaleGold { get { return m_iSaleGold; } } private int m_iSaleGold;
+        public int BankGold { get { return m_iBankGold; } } private int m_iBankGold;
+        // 任務 (ID -> 組) 與任務位元 (ID -> 種類)
+        public Dictionary<ushort, byte> Missions { get { return m_Missions; } } private Dictionary<ushort, byte> m_Missions = new Dictionary<ushort, byte>();
+        public Dictionary<ushort, byte> BitMissions { get { return m_BitMissions; } } private Dictionary<ushort, byte> m_BitMissions = new Dictionary<ushort, byte>();
+        private int m_iExpDBUse;
+        private int m_iLuckyGrass;
+        private int m_iSIUse;
+        private int m_iExpPotion;
+        private bool m_bHaveInnScene;
+        private byte m_bySpaceFlag;
+        private byte m_byMagicBottleUse;
+        private int m_iWoodManExpTime;
+        private int m_iReserveExp;
         public int ATMGold { get; set; }
         public int AutoGatherIdx { get; set; }
         public CFHorse FHorse { get; set; }
@@ -12,112 +32,172 @@ namespace Game.Type.Role
 
         public void AddBankGold(int gold)
         {
+            m_iBankGold += gold;
         }
 
         public bool AddGold(int gold)
         {
-            return false;
+            if (gold <= 0)
+                return false;
+            Gold += gold;
+            return true;
         }
 
         public void AddMission(ushort missionId, byte group)
         {
+            m_Missions[missionId] = group;
         }
 
         public void AddSaleGold(int gold)
         {
+            m_iSaleGold += gold;
         }
 
+        // 伺服器說自己在溫泉地上: 泡起溫泉
         public void CheckSpring()
         {
+            isSpringGround = true;
         }
 
         public void DelBankGold(int gold)
         {
+            m_iBankGold -= gold;
         }
 
+        // 身上的錢不夠便不扣
         public bool DelGold(int gold)
         {
-            return false;
+            if (gold <= 0 || gold > Gold)
+                return false;
+            Gold -= gold;
+            return true;
         }
 
         public void DelMission(ushort missionId, byte group)
         {
+            m_Missions.Remove(missionId);
         }
 
         public void DelSaleGold(int gold)
         {
+            m_iSaleGold -= gold;
         }
 
+        // 清除該組的舊任務
         public void FreeMission(ushort group)
         {
+            List<ushort> tIds = new List<ushort>();
+            foreach (KeyValuePair<ushort, byte> tMission in m_Missions)
+            {
+                if (tMission.Value == group)
+                    tIds.Add(tMission.Key);
+            }
+            foreach (ushort wId in tIds)
+                m_Missions.Remove(wId);
         }
 
+        // 結果: 0 成功
         public void RevAttrAddPlusResult(string strPacket, ref int iReadPos)
         {
+            if (CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 0)
+                UIHandle.AC_shortMsgForm.showMsg("加点成功", 2.0f);
+            else
+                UIHandle.AC_shortMsgForm.showMsg("加点失败", 2.0f);
         }
 
+        // 經驗道具得到的經驗
         public void RevExpItemMsg(string strPacket, ref int iReadPos)
         {
+            UIHandle.AC_shortMsgForm.showMsg("获得 " + CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos).ToString() + "经验", 2.0f);
         }
 
         public void RevExpPotionData(string strPacket, ref int iReadPos)
         {
+            m_iExpPotion = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void RevHaveInnScene(string strPacket, ref int iReadPos)
         {
+            m_bHaveInnScene = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) != 0;
         }
 
         public void RevInitBankGold(string strPacket, ref int iReadPos)
         {
+            m_iBankGold = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void RevInitBitMission(string strPacket)
         {
+            m_BitMissions.Clear();
+            ReadMissions(strPacket, SetBitMission);
         }
 
         public void RevInitMission(string strPacket)
         {
+            m_Missions.Clear();
+            ReadMissions(strPacket, AddMission);
+        }
+
+        // 種類後到結尾皆為 (任務 ID, 組或種類)
+        private static void ReadMissions(string strPacket, Action<ushort, byte> tApply)
+        {
+            int iReadPos = 1;
+            while (iReadPos < strPacket.Length)
+            {
+                ushort wId = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+                tApply(wId, CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
+            }
         }
 
         public void RevLuckyGrassData(string strPacket, ref int iReadPos)
         {
+            m_iLuckyGrass = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void RevMsg(string strPacket, ref int iReadPos)
         {
+            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
         }
 
         public void RevReserveExpData(string strPacket, ref int iReadPos)
         {
+            m_iReserveExp = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void RevSpaceFlag(string strPacket, ref int iReadPos)
         {
+            m_bySpaceFlag = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
+        // 已用魔法瓶的次數
         public void RevUseMagicBottle(string strPacket, ref int iReadPos)
         {
+            m_byMagicBottleUse = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
         public void RevWoodManExpTime(string strPacket, ref int iReadPos)
         {
+            m_iWoodManExpTime = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void SetBitMission(ushort missionId, byte kind)
         {
+            m_BitMissions[missionId] = kind;
         }
 
         public void UnDobathSpring()
         {
+            isSpringGround = false;
         }
 
         public void UpdateExpDBUse(string strPacket, ref int iReadPos)
         {
+            m_iExpDBUse = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public void UpdateSIUse(string strPacket, ref int iReadPos)
         {
+            m_iSIUse = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
 
         public int Int { get; set; }
