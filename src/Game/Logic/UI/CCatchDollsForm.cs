@@ -1,13 +1,6 @@
 namespace Game.Logic
 {
-    public class CCatchDollsForm
+    public class CCatchDollsForm : CMiniGameForm
     {
-        public void RevChangeItem(string strPacket, ref int iReadPos)
-        {
-        }
-
-        public void RevSubPoint(string strPacket, byte byKind)
-        {
-        }
     }
 }

@@ -1,21 +1,15 @@
 namespace Game.Logic
 {
-    public class CMarioThirdFrom
+    public class CMarioThirdFrom : CMiniGameForm
     {
-        public void RevChangeItem(string strPacket, ref int iReadPos)
-        {
-        }
-
         public void RevMarioGameThirdRewardID(string strPacket, ref int iReadPos)
         {
+            RevChangeItem(strPacket, ref iReadPos);
         }
 
         public void RevMissChangeItem(string strPacket, ref int iReadPos)
         {
-        }
-
-        public void RevSubPoint(string strPacket, byte byKind, ref int iReadPos)
-        {
+            RevChangeItem(strPacket, ref iReadPos);
         }
     }
 }

@@ -1,17 +1,14 @@
+using Game.Connect;
+
 namespace Game.Logic
 {
-    public class CRouteHappyForm
+    public class CRouteHappyForm : CMiniGameForm
     {
-        public void RevChangeItem(string strPacket, ref int iReadPos)
-        {
-        }
+        private string m_strLastData;
 
         public void RevPacket(string strPacket, ref int iReadPos)
         {
-        }
-
-        public void RevSubPoint(string strPacket, byte byKind)
-        {
+            m_strLastData = CBaseConnect.PacketReadRest(strPacket, ref iReadPos);
         }
     }
 }

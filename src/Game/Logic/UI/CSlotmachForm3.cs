@@ -1,13 +1,6 @@
 namespace Game.Logic
 {
-    public class CSlotmachForm3
+    public class CSlotmachForm3 : CSlotmachForm
     {
-        public void RevSlotmachRewardID(string strPacket, ref int iReadPos)
-        {
-        }
-
-        public void SlotmachAct(string strPacket, byte byKind, ref int iReadPos)
-        {
-        }
     }
 }

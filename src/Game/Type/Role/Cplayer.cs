@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using Game.Connect;
 using Game.Type;
 
 namespace Game.Type.Role
@@ -143,19 +145,29 @@ namespace Game.Type.Role
         {
         }
 
-        public CNpc[] Npc { get; set; }
+        // 身上的寵物 (最多四隻) 與野餐盒裡的食物 ID
+        private CNpc[] m_Npc = new CNpc[4];
+        private List<ushort> m_PicnicBox = new List<ushort>();
+
+        public CNpc[] Npc { get { return m_Npc; } set { m_Npc = value; } }
         public byte SportExp { get; set; }
+        public List<ushort> PicnicBox { get { return m_PicnicBox; } }
 
         public void RevClearFood(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Clear();
         }
 
+        // 吃掉的食物 ID
         public void RevEatFood(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Remove(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
 
+        // 存入的食物 ID
         public void RevSaveToPicnicBox(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Add(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
     }
 }
