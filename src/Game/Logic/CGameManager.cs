@@ -152,6 +152,7 @@ namespace Game.Logic
             UIHandle.UI_PianoForm = new CUI_PianoForm();
             UIHandle.UI_PokeGame = new CUI_PokeGame();
             UIHandle.WarningMsgForm = new CWarningMsgForm();
+            UIHandle.UI_CreateGuildForm = new CUI_CreateGuildForm();
         }
 
         private void Update()

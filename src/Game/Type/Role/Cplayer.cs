@@ -137,10 +137,14 @@ namespace Game.Type.Role
         {
         }
 
+        // 玩家的傳送 (25/21)
+        public byte Deliver { get { return m_byDeliver; } } private byte m_byDeliver;
+
         public bool isEnoughPlayTime;
 
         public void ReBadoDeliver(string strPacket, ref int iReadPos)
         {
+            m_byDeliver = Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
         public CNpc[] Npc { get; set; }
