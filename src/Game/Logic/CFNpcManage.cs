@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Game.Connect;
+
 namespace Game.Logic
 {
     public class CFNpcManage
@@ -14,48 +17,102 @@ namespace Game.Logic
         {
         }
 
+        // 跟隨寵物: 寵物編號, 名字與屬性
+        public class CFollowNpc
+        {
+            public ushort NpcID;
+            public string Name = string.Empty;
+            public Dictionary<byte, int> Attrs = new Dictionary<byte, int>();
+        }
+
+        private Dictionary<byte, CFollowNpc> m_FollowNpcs = new Dictionary<byte, CFollowNpc>();
+        private Dictionary<int, ushort> m_SceneFNpcs = new Dictionary<int, ushort>();
+        private Dictionary<int, ushort> m_RidePets = new Dictionary<int, ushort>();
+        private byte m_byPetKind;
+        private string m_strPetData = string.Empty;
+
+        public Dictionary<byte, CFollowNpc> FollowNpcs { get { return m_FollowNpcs; } }
+        public Dictionary<int, ushort> SceneFNpcs { get { return m_SceneFNpcs; } }
+        public Dictionary<int, ushort> RidePets { get { return m_RidePets; } }
+
+        private CFollowNpc ReadFNpc(string strPacket, ref int iReadPos)
+        {
+            return m_FollowNpcs[CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)];
+        }
+
+        // 玩家 ID, 寵物編號
+        private void ReadPlayerNpc(Dictionary<int, ushort> tList, string strPacket, ref int iReadPos)
+        {
+            int iPlayerID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            tList[iPlayerID] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+        }
+
+        // 欄位, 寵物編號
         public void RevAddFollowNpc(string strPacket, ref int iReadPos)
         {
+            CFollowNpc tNpc = new CFollowNpc();
+            byte byIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            tNpc.NpcID = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+            m_FollowNpcs[byIdx] = tNpc;
         }
 
         public void RevChangeName(string strPacket, ref int iReadPos)
         {
+            ReadFNpc(strPacket, ref iReadPos).Name = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
         }
 
         public void RevChangeNpcId(string strPacket, ref int iReadPos)
         {
+            ReadFNpc(strPacket, ref iReadPos).NpcID = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
         public void RevChangePetPacket(string strPacket, ref int iReadPos, byte byKind)
         {
+            m_byPetKind = byKind;
+            m_strPetData = CBaseConnect.PacketReadRest(strPacket, ref iReadPos);
         }
 
         public void RevDelFollowNpc(string strPacket, ref int iReadPos)
         {
+            m_FollowNpcs.Remove(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
         }
 
+        // 登入時載入全部: 數量, 再每隻 欄位, 寵物編號
         public void RevInitFNpc(string strPacket, ref int iReadPos)
         {
+            m_FollowNpcs.Clear();
+            byte byCount = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            for (int i = 0; i < byCount; i++)
+                RevAddFollowNpc(strPacket, ref iReadPos);
         }
 
+        // 其他玩家的寵物進入場景
         public void RevIntoSceneFNpc(string strPacket, ref int iReadPos)
         {
+            ReadPlayerNpc(m_SceneFNpcs, strPacket, ref iReadPos);
         }
 
         public void RevNotRidePet(string strPacket, ref int iReadPos)
         {
+            m_RidePets.Remove(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
         }
 
         public void RevRidePet(string strPacket, ref int iReadPos)
         {
+            ReadPlayerNpc(m_RidePets, strPacket, ref iReadPos);
         }
 
         public void RevRidePetToMe(string strPacket, ref int iReadPos)
         {
+            m_RidePets[WL.InGamePlayer.ID] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
+        // 欄位, 屬性種類, 值
         public void RevSetFNpcAttr(string strPacket, ref int iReadPos)
         {
+            CFollowNpc tNpc = ReadFNpc(strPacket, ref iReadPos);
+            byte byAttr = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            tNpc.Attrs[byAttr] = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
     }
 }

@@ -117,8 +117,10 @@ namespace Game.Logic
         {
         }
 
+        // 玩家坐上幫會交通工具: 玩家 ID, 交通工具編號
         public void RevTrafficOrgUse(string strPacket, ref int iReadPos)
         {
+            CTrafficManage.RevUseTraffic(strPacket, ref iReadPos);
         }
     }
 }

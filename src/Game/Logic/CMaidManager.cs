@@ -1,11 +1,22 @@
+using Game.Connect;
+
 namespace Game.Logic
 {
+    // 女僕: 留下伺服器最後送來的種類與資料
     public class CMaidManager
     {
         public static CMaidManager Instance { get; set; }
 
+        private byte m_byKind;
+        private string m_strData = string.Empty;
+
+        public byte Kind { get { return m_byKind; } }
+        public string Data { get { return m_strData; } }
+
         public void RevMaidCommand(string strPacket, ref int iReadPos, byte byKind)
         {
+            m_byKind = byKind;
+            m_strData = CBaseConnect.PacketReadRest(strPacket, ref iReadPos);
         }
     }
 }
