@@ -12,6 +12,7 @@ namespace Game.Utility
 
         public static void SetGOActive(GameObject go, bool bActive)
         {
+            go.SetActive(bActive);
         }
     }
 }
