@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Game.Type;
@@ -157,6 +158,8 @@ namespace Game.Logic
         private void Update()
         {
             FConnect.DoUpdate();
+            if (IsGetChatPack)
+                ChatListToForm();
         }
 
         // 執行檔版本不符: 把下載頁交給主機
@@ -186,40 +189,84 @@ namespace Game.Logic
             Application.Quit();
         }
 
+        public byte ServerID { get { return m_byServerID; } } private byte m_byServerID;
+        public Dictionary<byte, bool> FunctionSwitch { get { return m_FunctionSwitch; } } private Dictionary<byte, bool> m_FunctionSwitch = new Dictionary<byte, bool>();
+        // 交易規則: 0 上架, 1 擺攤, 2 賣給NPC, 3 玩家間交易
+        public byte[] TradeRules { get { return m_TradeRules; } } private byte[] m_TradeRules = new byte[4];
+
+        // 等待中的聊天封包 (頻道, 文字) 交給聊天視窗
+        private void ChatListToForm()
+        {
+            List<string> tChats = ChatListBuff;
+            ChatListBuff = new List<string>();
+            IsGetChatPack = false;
+            foreach (string strChat in tChats)
+            {
+                int iReadPos = 1;
+                try
+                {
+                    UIHandle.ChatMsgFormAdd(strChat[0], CBaseConnect.PacketReadOne<string>(strChat, ref iReadPos), 0);
+                }
+                catch (Exception ex)
+                {
+                    WL.DebugLog.AddErrLog(this, ex);
+                }
+            }
+        }
+
+        private void RevTradeRule(int iRule, string strPacket, ref int iReadPos)
+        {
+            m_TradeRules[iRule] = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+        }
+
         public List<string> ChatListBuff { get; set; }
         public bool IsGetChatPack { get; set; }
         public bool isReview;
 
+        // 系統訊息文字
         public void AddSys2Msg(string strPacket, ref int iReadPos)
         {
+            UIHandle.ChatMsgFormAdd((int)EStringShowInfoKind.ES_SYSTEM, CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 0);
         }
 
+        // 功能編號, 開關 (0 關)
         public void RevFunctionSwitch(string strPacket, ref int iReadPos)
         {
+            byte byFunction = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            m_FunctionSwitch[byFunction] = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) != 0;
         }
 
         public void RevPlayersTradeRule(string strPacket, ref int iReadPos)
         {
+            RevTradeRule(3, strPacket, ref iReadPos);
         }
 
         public void RevSellToNpcTradeRule(string strPacket, ref int iReadPos)
         {
+            RevTradeRule(2, strPacket, ref iReadPos);
         }
 
         public void RevServerID(string strPacket)
         {
+            int iReadPos = 1;
+            m_byServerID = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
         public void RevShelfTradeRule(string strPacket, ref int iReadPos)
         {
+            RevTradeRule(0, strPacket, ref iReadPos);
         }
 
+        // 四項規則依序
         public void RevTradeRules(string strPacket, ref int iReadPos)
         {
+            for (int i = 0; i < m_TradeRules.Length; i++)
+                RevTradeRule(i, strPacket, ref iReadPos);
         }
 
         public void RevVenderTradeRule(string strPacket, ref int iReadPos)
         {
+            RevTradeRule(1, strPacket, ref iReadPos);
         }
     }
 }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using UnityEngine;
+using Game.Connect;
+using Game.Type;
 using Game.Type.Role;
 
 namespace Game.Logic
@@ -10,16 +13,29 @@ namespace Game.Logic
             WL.InGamePlayer = new Cplayer();
         }
 
+        public string Account { get { return m_strAccount; } } private string m_strAccount = string.Empty;
+
+        // 玩家自己的 ID; 進入遊戲場景
         public void LogInGame(string strPacket)
         {
+            int iReadPos = 0;
+            WL.InGamePlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            RGameStatus tStatus = WL.GameManager.CurrGameStatus;
+            tStatus.SceneStatus = E_GameScene.GameScene;
+            WL.GameManager.CurrGameStatus = tStatus;
+            Debug.Log("游戏画面");
         }
 
         public void OtherPlayerLogOut(int playerId)
         {
+            OtherPlayers.Remove(playerId);
         }
 
+        // 玩家 ID, 帳號
         public void RevPlayerIDAccount(string strPacket, ref int iReadPos)
         {
+            WL.InGamePlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            m_strAccount = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
         }
 
         public Dictionary<int, CBasePlayer> OtherPlayers { get; set; }
