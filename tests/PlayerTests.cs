@@ -7,20 +7,20 @@ using Game.Type.Role;
 // [player]: 自己與其他玩家的狀態、顏色與釣魚、金錢、任務
 public class PlayerTests
 {
-    // 場景中的另一個玩家 (登入的工作會把他加進來)
-    private static CBasePlayer AddOther(CGameManager tGame, int iId)
+    // 登入為 5 號, 場景中另有 7 號
+    private static CBasePlayer EnterWithOther(CGameManager tGame)
     {
-        CBasePlayer tOther = new CBasePlayer();
-        tOther.ID = iId;
-        tOther.Role = new CRole();
-        tGame.HumManage.OtherPlayers[iId] = tOther;
-        return tOther;
+        Kit.Rev("3 i:5");
+        Kit.Rev("5 3 i:5 s:me");
+        Kit.Rev("5 3 i:7 s:他");
+        return tGame.HumManage.OtherPlayers[7];
     }
 
     [Fact]
     public void OwnState()
     {
         CGameManager tGame = Kit.NewGame();
+        Kit.Rev("3 i:5");
         Kit.Rev("5 4");
         Assert.True(WL.InGamePlayer.isSpringGround);
         Kit.Rev("5 3 i:5 s:小明");
@@ -29,6 +29,7 @@ public class PlayerTests
         Assert.Equal("小明", tPlayer.Name);
         Assert.NotNull(tPlayer.Role);
         Assert.False(tPlayer.isSpringGround);
+        Assert.Empty(tGame.HumManage.OtherPlayers);
         Kit.Rev("5 4");
         Kit.Rev("121");
         Assert.False(tPlayer.isSpringGround);
@@ -54,8 +55,9 @@ public class PlayerTests
     public void OtherPlayers()
     {
         CGameManager tGame = Kit.NewGame();
-        Kit.Rev("5 3 i:5 s:me");
-        CBasePlayer tOther = AddOther(tGame, 7);
+        CBasePlayer tOther = EnterWithOther(tGame);
+        Assert.Equal("他", tOther.Name);
+        Assert.NotNull(tOther.Role);
         Kit.Rev("5 0 i:7 b:1 w:100 b:2 w:200");
         Kit.Rev("5 29 i:7 b:2 w:201");
         Assert.Equal(new ushort[] { 100, 201 }, tOther.Equips.Values);
@@ -92,9 +94,8 @@ public class PlayerTests
     public void ColoursFishingAndSpa()
     {
         CGameManager tGame = Kit.NewGame();
-        Kit.Rev("5 3 i:5 s:me");
+        CBasePlayer tOther = EnterWithOther(tGame);
         Cplayer tPlayer = WL.InGamePlayer;
-        CBasePlayer tOther = AddOther(tGame, 7);
         Kit.Rev("23 53 i:5 i:" + 0x04030201);
         Kit.Rev("23 103 i:5 i:-1");
         byte[] byColors = new byte[] { 0, 1, 2, 3, 4, 255, 255, 255, 255 };

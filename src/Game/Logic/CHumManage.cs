@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using UnityEngine;
 using Game.Connect;
 using Game.Type;
 using Game.Type.Role;
@@ -13,16 +14,29 @@ namespace Game.Logic
             WL.InGamePlayer = new Cplayer();
         }
 
+        public string Account { get { return m_strAccount; } } private string m_strAccount = string.Empty;
+
+        // 玩家自己的 ID; 進入遊戲場景
         public void LogInGame(string strPacket)
         {
+            int iReadPos = 0;
+            WL.InGamePlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            RGameStatus tStatus = WL.GameManager.CurrGameStatus;
+            tStatus.SceneStatus = E_GameScene.GameScene;
+            WL.GameManager.CurrGameStatus = tStatus;
+            Debug.Log("游戏画面");
         }
 
         public void OtherPlayerLogOut(int playerId)
         {
+            OtherPlayers.Remove(playerId);
         }
 
+        // 玩家 ID, 帳號
         public void RevPlayerIDAccount(string strPacket, ref int iReadPos)
         {
+            WL.InGamePlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            m_strAccount = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
         }
 
         public Dictionary<int, CBasePlayer> OtherPlayers { get; set; } = new Dictionary<int, CBasePlayer>();
@@ -128,12 +142,18 @@ namespace Game.Logic
             }
         }
 
-        // 種類後: 自己的 ID, 名字; 有了資料便建立自己的角色
+        // 種類後: 角色 ID, 名字; 不是自己也不在場景中的玩家便加入場景, 有了資料便建立其角色
         public void RevPlayerInfo(string strPacket)
         {
             int iReadPos = 1;
-            Cplayer tPlayer = WL.InGamePlayer;
-            tPlayer.ID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            int iId = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            CBasePlayer tPlayer = FindPlayer(iId);
+            if (tPlayer == null)
+            {
+                tPlayer = new CBasePlayer();
+                tPlayer.ID = iId;
+                OtherPlayers[iId] = tPlayer;
+            }
             tPlayer.Name = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
             if (tPlayer.Role == null)
                 tPlayer.Role = new CRole();
@@ -239,8 +259,10 @@ namespace Game.Logic
         {
         }
 
+        // 玩家坐上幫會交通工具: 玩家 ID, 交通工具編號
         public void RevTrafficOrgUse(string strPacket, ref int iReadPos)
         {
+            CTrafficManage.RevUseTraffic(strPacket, ref iReadPos);
         }
     }
 }

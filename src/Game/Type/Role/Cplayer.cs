@@ -217,25 +217,39 @@ namespace Game.Type.Role
         {
         }
 
+        // 玩家的傳送 (25/21)
+        public byte Deliver { get { return m_byDeliver; } } private byte m_byDeliver;
+
         public bool isEnoughPlayTime;
 
         public void ReBadoDeliver(string strPacket, ref int iReadPos)
         {
+            m_byDeliver = Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
-        public CNpc[] Npc { get; set; }
+        // 身上的寵物 (最多四隻) 與野餐盒裡的食物 ID
+        private CNpc[] m_Npc = new CNpc[4];
+        private List<ushort> m_PicnicBox = new List<ushort>();
+
+        public CNpc[] Npc { get { return m_Npc; } set { m_Npc = value; } }
         public byte SportExp { get; set; }
+        public List<ushort> PicnicBox { get { return m_PicnicBox; } }
 
         public void RevClearFood(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Clear();
         }
 
+        // 吃掉的食物 ID
         public void RevEatFood(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Remove(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
 
+        // 存入的食物 ID
         public void RevSaveToPicnicBox(string strPacket, ref int iReadPos)
         {
+            m_PicnicBox.Add(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
     }
 }
