@@ -127,7 +127,7 @@ public class CoreTests : IDisposable
     public void HeartbeatAfterSilence()
     {
         Connect();
-        ServerSends("1 9");
+        ServerSends("1 22");
         MonoBehaviour.RunFrame(284);
         Assert.False(m_tServer.Received.TryTake(out _, 200));
         MonoBehaviour.RunFrame(1);
@@ -138,7 +138,7 @@ public class CoreTests : IDisposable
     public void LostConnectionInGameScene()
     {
         CConnect tConnect = Connect();
-        ServerSends("1 9");
+        ServerSends("1 22");
         SetScene(E_GameScene.GameScene);
         m_tServer.CloseClient();
         Thread.Sleep(50);
@@ -167,7 +167,7 @@ public class CoreTests : IDisposable
     public void MaintainMessageGoesStraightToLogin()
     {
         CConnect tConnect = Connect();
-        ServerSends("1 9");
+        ServerSends("1 22");
         SetScene(E_GameScene.GameScene);
         UIHandle.MaintainForm = new CMaintainForm();
         UIHandle.MaintainForm.mbShowMSMsg = true;

@@ -106,7 +106,6 @@ public class LoginTests
         UIHandle.ChatMsgs.Clear();
         Kit.Rev("2 15 s:系统");
         Kit.Rev("2 1 s:你好");
-        Kit.Rev("2 1");
         Kit.Rev("2 3 s:再见");
         Assert.Equal(new string[] { "系统" }, UIHandle.ChatMsgs);
         Assert.True(tGame.IsGetChatPack);
@@ -114,8 +113,6 @@ public class LoginTests
         Assert.Equal(new string[] { "系统", "你好", "再见" }, UIHandle.ChatMsgs);
         Assert.False(tGame.IsGetChatPack);
         Assert.Empty(tGame.ChatListBuff);
-        // 不完整的一行只記下錯誤
-        Assert.Single(WL.DebugLog.ErrLogs);
     }
 
     [Fact]

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Game.Type;
@@ -204,14 +203,7 @@ namespace Game.Logic
             foreach (string strChat in tChats)
             {
                 int iReadPos = 1;
-                try
-                {
-                    UIHandle.ChatMsgFormAdd(strChat[0], CBaseConnect.PacketReadOne<string>(strChat, ref iReadPos), 0);
-                }
-                catch (Exception ex)
-                {
-                    WL.DebugLog.AddErrLog(this, ex);
-                }
+                UIHandle.ChatMsgFormAdd(strChat[0], CBaseConnect.PacketReadOne<string>(strChat, ref iReadPos), 0);
             }
         }
 
