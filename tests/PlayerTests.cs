@@ -116,6 +116,10 @@ public class PlayerTests
         Assert.Equal("结束钓鱼", UIHandle.AC_shortMsgForm.Msg);
         Assert.False(tPlayer.isDoFishing);
         Assert.False(tPlayer.Role.IsFishingRodActive);
+        // 別的玩家釣魚不顯示自己的訊息
+        Kit.Rev("23 123 i:7 b:1");
+        Assert.True(tOther.isDoFishing);
+        Assert.Equal("结束钓鱼", UIHandle.AC_shortMsgForm.Msg);
 
         Kit.Rev("23 138 i:7 i:5");
         Assert.True(tOther.isAutoGather);

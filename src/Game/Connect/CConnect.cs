@@ -1485,7 +1485,7 @@ namespace Game.Connect
                                 TBasePlayer = WL.GameManager.HumManage.FindPlayer(iTemp);
                                 if (TBasePlayer != null)
                                 {
-                                    if (TBasePlayer.isDoFishing && iTemp == TBasePlayer.ID)
+                                    if (TBasePlayer.isDoFishing && iTemp == WL.InGamePlayer.ID)
                                         UIHandle.AC_shortMsgForm.showMsg("结束钓鱼", 2.0f);
                                     TBasePlayer.isDoFishing = false;
                                     TBasePlayer.FishIdx = 0;
@@ -1499,7 +1499,7 @@ namespace Game.Connect
                                 TBasePlayer = WL.GameManager.HumManage.FindPlayer(iTemp);
                                 if (TBasePlayer != null && TBasePlayer.Role != null)
                                 {
-                                    if (!TBasePlayer.isDoFishing && iTemp == TBasePlayer.ID)
+                                    if (!TBasePlayer.isDoFishing && iTemp == WL.InGamePlayer.ID)
                                         UIHandle.AC_shortMsgForm.showMsg("开始钓鱼", 2.0f);
                                     TBasePlayer.isDoFishing = true;
                                     TBasePlayer.FishKind = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
