@@ -152,6 +152,7 @@ namespace Game.Logic
             UIHandle.UI_PianoForm = new CUI_PianoForm();
             UIHandle.UI_PokeGame = new CUI_PokeGame();
             UIHandle.WarningMsgForm = new CWarningMsgForm();
+            Flags.Systems = new CSystems();
         }
 
         private void Update()
