@@ -154,6 +154,7 @@ namespace Game.Logic
             UIHandle.WarningMsgForm = new CWarningMsgForm();
             UIHandle.UI_CreateGuildForm = new CUI_CreateGuildForm();
             UIHandle.MainForm = new CMainForm();
+            Flags.Systems = new CSystems();
         }
 
         private void Update()
