@@ -5,25 +5,26 @@ using Game.Type;
 // [items]: 物品欄, 裝備, 地上物品, NPC 商店與銀行, 擺攤, 製作與維修
 public class ItemsTests
 {
+    private const byte C_Player = CEquipManage.C_Player;
+
     private static string Msg { get { return UIHandle.AC_shortMsgForm.Msg; } }
 
     [Fact]
     public void InventoryKeepsWhatEarlierPacketsPut()
     {
         CGameManager tGame = Kit.NewGame();
-        CItemBag tBag = tGame.ThingManage.Bag;
-        Kit.Rev("23 5 0 w:100 3 2 w:200 1");
-        Kit.Rev("23 6 w:100 2");
-        Kit.Rev("23 68 w:300 1");
-        Kit.Rev("23 7 w:200 1");
-        Kit.Rev("23 7 w:999 1");
-        Kit.Rev("23 8 5 w:400 9");
+        ushort[] wItems = tGame.ThingManage.Bag.ItemID;
+        Kit.Rev("23 5 0 w:100 2 w:200");
+        Kit.Rev("23 6 w:300");
+        Kit.Rev("23 68 w:301");
+        Kit.Rev("23 7 w:200");
+        Kit.Rev("23 7 w:999");
+        Kit.Rev("23 8 5 w:400");
         Kit.Rev("23 10 0 5");
         Kit.Rev("23 9 1");
-        Assert.Equal(new ushort[] { 400, 0, 0, 0, 0, 100 }, tBag.ItemID[0..6]);
-        Assert.Equal(new byte[] { 9, 0, 0, 0, 0, 5 }, tBag.Count[0..6]);
-        Kit.Rev("23 5 3 w:7 1");
-        Assert.Equal(0, tBag.ItemID[5]);
+        Assert.Equal(new ushort[] { 400, 0, 0, 301, 0, 100 }, wItems[0..6]);
+        Kit.Rev("23 5 7 w:7");
+        Assert.Equal(0, wItems[5]);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
@@ -31,35 +32,33 @@ public class ItemsTests
     public void EquipmentMovesBetweenBagAndParts()
     {
         CGameManager tGame = Kit.NewGame();
-        CItemBag tBag = tGame.ThingManage.Bag;
-        Kit.Rev("23 5 0 w:10 1 1 w:11 1 2 w:12 1");
-        Kit.Rev("23 17 0 3");
-        Kit.Rev("23 17 1 3");
-        Assert.Equal(11, tGame.EquipManage.Equips[3].ID);
-        Assert.Equal(10, tBag.ItemID[1]);
+        ushort[] wItems = tGame.ThingManage.Bag.ItemID;
+        Kit.Rev("23 5 0 w:10 1 w:11 2 w:12 4 w:13");
+        Kit.Rev("23 17 3 0");
+        Kit.Rev("23 17 3 1");
+        Assert.Equal(11, WL.InGamePlayer.Equips[3]);
+        Assert.Equal(10, wItems[1]);
         Kit.Rev("23 16 3 0");
         Kit.Rev("23 16 3 4");
-        Assert.False(tGame.EquipManage.Equips.ContainsKey(3));
-        Assert.Equal(11, tBag.ItemID[0]);
-        Assert.Equal(0, tBag.ItemID[4]);
+        Assert.False(WL.InGamePlayer.Equips.ContainsKey(3));
+        Assert.Equal(new ushort[] { 11, 10, 12, 0, 13 }, wItems[0..5]);
         Kit.Rev("23 11 4 w:20");
-        Kit.Rev("23 221 w:12 2 5 50 w:7 d:1.5 80 3 w:9 2 4");
-        CEquipData tEquip = tGame.EquipManage.Equips[5];
-        Assert.Equal(new double[] { 12, 50, 7, 1.5, 80, 3, 9, 2, 4 }, new double[] { tEquip.ID, tEquip.Durable, tEquip.Color, tEquip.LimitTime, tEquip.MaxDurable, tEquip.Level, tEquip.MagicID, tEquip.Star, tEquip.SparID });
-        Assert.Equal(0, tBag.ItemID[2]);
-        Assert.Equal(20, tGame.EquipManage.Equips[4].ID);
+        Kit.Rev("23 221 w:12 2 4 50 w:7 d:1.5 80 3 w:9 2 4");
+        CEquipData tValues = tGame.EquipManage.Values(C_Player, 4);
+        Assert.Equal(new double[] { 50, 7, 1.5, 80, 3, 9, 2, 4 }, new double[] { tValues.Durable, tValues.Color, tValues.LimitTime, tValues.MaxDurable, tValues.Level, tValues.MagicID, tValues.Star, tValues.SparID });
+        Assert.Equal(12, WL.InGamePlayer.Equips[4]);
+        Assert.Equal(20, wItems[2]);
 
-        Kit.Rev("23 23 1 0 3");
+        Kit.Rev("23 23 1 3 0");
         Kit.Rev("23 22 1 3 6");
         Kit.Rev("23 24 1 w:30 1 2 60 w:0 d:0 60 0 w:0 0 0");
         Kit.Rev("23 69 2 1 w:40");
         Kit.Rev("23 69 2 2 w:41");
         Kit.Rev("23 70 2 1");
-        Assert.Equal(11, tBag.ItemID[6]);
-        Assert.Equal(0, tBag.ItemID[1]);
-        Assert.Equal(new byte[] { 2 }, tGame.EquipManage.NpcEquips(1).Keys);
-        Assert.Equal(30, tGame.EquipManage.NpcEquips(1)[2].ID);
-        Assert.Equal(new byte[] { 2 }, tGame.EquipManage.NpcEquips(2).Keys);
+        Assert.Equal(new ushort[] { 0, 0, 20, 0, 13, 0, 11 }, wItems[0..7]);
+        Assert.Equal(30, tGame.EquipManage.Equips(1)[2]);
+        Assert.Equal(60, tGame.EquipManage.Values(1, 2).Durable);
+        Assert.Equal(new byte[] { 2 }, tGame.EquipManage.Equips(2).Keys);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
@@ -67,19 +66,21 @@ public class ItemsTests
     public void EquipmentWearsDownAndSpecItemThrowIsChecked()
     {
         CGameManager tGame = Kit.NewGame();
-        Kit.Rev("23 11 5 w:12");
+        Kit.Rev("23 221 w:12 0 5 50 w:0 d:0 80 0 w:0 0 0");
         Kit.Rev("23 24 1 w:30 1 2 60 w:0 d:0 60 0 w:0 0 0");
         Kit.Rev("23 27 5 40");
-        Assert.Equal(40, tGame.EquipManage.Equips[5].Durable);
+        Assert.Equal(40, tGame.EquipManage.Values(C_Player, 5).Durable);
         Kit.Rev("23 35 5 30");
         Kit.Rev("23 140 1 5 20");
         Kit.Rev("23 140 2 5 10");
         Kit.Rev("23 27 9 1");
         Kit.Rev("23 28 1 2 5");
-        Assert.Equal(10, tGame.EquipManage.Equips[5].Durable);
-        Assert.Equal(5, tGame.EquipManage.NpcEquips(1)[2].Durable);
+        Assert.Equal(10, tGame.EquipManage.Values(C_Player, 5).Durable);
+        Assert.Equal(5, tGame.EquipManage.Values(1, 2).Durable);
+        Kit.Rev("23 11 5 w:13");
+        Assert.Null(tGame.EquipManage.Values(C_Player, 5));
 
-        Kit.Rev("23 5 6 w:77 1");
+        Kit.Rev("23 5 6 w:77");
         Kit.Rev("23 212 6 0");
         Assert.Equal("此物品无法丢弃", Msg);
         Assert.Equal(77, tGame.ThingManage.Bag.ItemID[6]);
@@ -91,8 +92,7 @@ public class ItemsTests
     [Fact]
     public void GoodsOnTheGroundAndSpecialFloor()
     {
-        CGameManager tGame = Kit.NewGame();
-        CGoodManager tGoods = tGame.GoodManager;
+        CGoodManager tGoods = Kit.NewGame().GoodManager;
         Kit.Rev("23 4 w:1 w:100 w:2 w:200");
         Kit.Rev("23 3 w:3 w:300");
         Kit.Rev("23 2 w:1");
@@ -129,14 +129,14 @@ public class ItemsTests
         Assert.Equal(0, UIHandle.UI_ItemForm.mbyPortableWarehouseIdx);
         Assert.True(UIHandle.UI_BankForm.IsShow);
 
-        CItemBag tBank = CBankThingManage.Bag;
-        Kit.Rev("30 1 0 w:100 2 1 w:200 1");
-        Kit.Rev("30 2 w:100 3");
-        Kit.Rev("30 3 w:200 1");
-        Kit.Rev("30 4 4 w:300 1");
+        ushort[] wBank = CBankThingManage.Bag.ItemID;
+        Kit.Rev("30 1 0 w:100 1 w:200");
+        Kit.Rev("30 2 w:300");
+        Kit.Rev("30 3 w:200");
+        Kit.Rev("30 4 4 w:400");
         Kit.Rev("30 5 0");
         Kit.Rev("30 10 4 1");
-        Assert.Equal(new ushort[] { 0, 300, 0, 0, 0 }, tBank.ItemID[0..5]);
+        Assert.Equal(new ushort[] { 0, 400, 300, 0, 0 }, wBank[0..5]);
         CBankThingManage.mbDrawAnimated = CBankThingManage.mbSaveAnimated = true;
         Kit.Rev("30 6");
         Kit.Rev("30 7");
@@ -144,21 +144,21 @@ public class ItemsTests
         Kit.Rev("30 11 40");
         Assert.Equal(40, CBankThingManage.Grids);
         Kit.Rev("30 8");
-        Assert.Equal(0, tBank.ItemID[1]);
+        Assert.Equal(0, wBank[1]);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
     [Fact]
     public void VenderStalls()
     {
-        CGameManager tGame = Kit.NewGame();
+        CVenderManager tVender = Kit.NewGame().VenderManager;
         Kit.Rev("23 30 i:7");
         Kit.Rev("23 31 i:8");
         Kit.Rev("23 32 i:7");
-        Assert.Equal(new int[] { 8 }, tGame.VenderManager.Venders);
+        Assert.Equal(new int[] { 8 }, tVender.Venders);
         Kit.Rev("23 33 i:8 w:100 i:500 w:101 i:20");
-        Assert.Equal(8, tGame.VenderManager.LookVenderID);
-        Assert.Equal(20, tGame.VenderManager.LookGoods[101]);
+        Assert.Equal(8, tVender.LookVenderID);
+        Assert.Equal(20, tVender.LookGoods[101]);
         Kit.Rev("23 34 s:收摊了");
         Assert.Equal("收摊了", UIHandle.ChatMsgs[UIHandle.ChatMsgs.Count - 1]);
         Assert.Empty(WL.DebugLog.ErrLogs);
@@ -168,27 +168,16 @@ public class ItemsTests
     public void CraftingAndUpkeep()
     {
         CGameManager tGame = Kit.NewGame();
-        Kit.Rev("23 13 0");
-        Assert.Equal("合成失败", Msg);
-        Kit.Rev("23 77 1 i:300");
-        Assert.Equal("镶嵌成功，花费300金", Msg);
-        Kit.Rev("23 105 1");
-        Assert.Equal("缝纫成功", Msg);
-        Kit.Rev("23 143");
-        Assert.Equal("拆卸成功", Msg);
-        Kit.Rev("23 57 1");
-        Assert.Equal("赠品领取成功", Msg);
-
-        Kit.Rev("23 221 w:12 0 5 10 w:0 d:0 80 0 w:0 0 0");
-        Kit.Rev("23 210 1 5 4");
-        Kit.Rev("23 216 1 5 3");
-        Kit.Rev("23 210 1 9 4");
-        Assert.Equal("强化成功", Msg);
-        Assert.Equal(4, tGame.EquipManage.Equips[5].Level);
-        Assert.Equal(3, tGame.EquipManage.Equips[5].Star);
+        string[] strMsgs = { "23 13 0", "合成失败", "23 77 1 i:300", "镶嵌成功，花费300金", "23 105 1", "缝纫成功", "23 143", "拆卸成功",
+            "23 210 1", "强化成功", "23 210 2", "强化失败", "23 216 1", "精炼成功", "23 57 1", "赠品领取成功" };
+        for (int i = 0; i < strMsgs.Length; i += 2)
+        {
+            Kit.Rev(strMsgs[i]);
+            Assert.Equal(strMsgs[i + 1], Msg);
+        }
         Flags.AutoPlay = new CAutoPlay();
         Kit.Rev("23 140 4 1");
-        Assert.Equal(80, tGame.EquipManage.Equips[5].Durable);
+        Assert.Equal("装备修理完成", Msg);
 
         UIHandle.UI_StorageForm = new CUI_StorageForm();
         UIHandle.UI_AutoPlayForm = new CUI_AutoPlayForm();

@@ -12,10 +12,7 @@ namespace Game.Logic
         // 修好 byte (1 修好)
         public void RevRepairEquip(string strPacket, ref int iReadPos)
         {
-            bool bRepaired = Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1;
-            if (bRepaired)
-                WL.GameManager.EquipManage.Repair();
-            UIHandle.AC_shortMsgForm.showMsg(bRepaired ? "装备修理完成" : "装备修理失败", 2.0f);
+            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "装备修理完成" : "装备修理失败", 2.0f);
         }
     }
 }

@@ -4,115 +4,90 @@ using Game.Type;
 
 namespace Game.Logic
 {
-    // 玩家與各寵物身上的裝備 (部位 -> 裝備)
+    // 裝備 (部位 -> 物品): 玩家的即 WL.InGamePlayer.Equips, 寵物的依第幾隻; 及穿上時帶來的數值
     public class CEquipManage
     {
-        public Dictionary<byte, CEquipData> Equips { get { return m_Equips; } } private Dictionary<byte, CEquipData> m_Equips = new Dictionary<byte, CEquipData>();
-        private Dictionary<byte, Dictionary<byte, CEquipData>> m_NpcEquips = new Dictionary<byte, Dictionary<byte, CEquipData>>();
+        // 穿的一方: 寵物為第幾隻, 玩家為 C_Player
+        public const byte C_Player = 255;
+        private Dictionary<byte, Dictionary<byte, ushort>> m_NpcEquips = new Dictionary<byte, Dictionary<byte, ushort>>();
+        private Dictionary<int, CEquipData> m_Values = new Dictionary<int, CEquipData>();
 
-        // 第幾隻寵物的裝備
-        public Dictionary<byte, CEquipData> NpcEquips(byte byNpcIdx)
+        public Dictionary<byte, ushort> Equips(byte byOwner)
         {
-            if (!m_NpcEquips.ContainsKey(byNpcIdx))
-                m_NpcEquips[byNpcIdx] = new Dictionary<byte, CEquipData>();
-            return m_NpcEquips[byNpcIdx];
+            if (byOwner == C_Player)
+                return WL.InGamePlayer.Equips;
+            if (!m_NpcEquips.ContainsKey(byOwner))
+                m_NpcEquips[byOwner] = new Dictionary<byte, ushort>();
+            return m_NpcEquips[byOwner];
         }
 
-        // 寵物的封包先有 寵物 byte
-        private Dictionary<byte, CEquipData> ReadEquips(bool bNpc, string strPacket, ref int iReadPos)
+        // 沒有則 null
+        public CEquipData Values(byte byOwner, byte byPart)
         {
-            return bNpc ? NpcEquips(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)) : m_Equips;
+            CEquipData tValues;
+            m_Values.TryGetValue(byOwner << 8 | byPart, out tValues);
+            return tValues;
         }
 
-        // 物品欄該格的物品穿到部位, 原本的裝備放回該格
-        public void PutOn(Dictionary<byte, CEquipData> tEquips, byte byItemIdx, byte byPart, CEquipData tEquip)
+        // 部位穿上物品 (0 即脫下) 與其數值; 給了物品欄格 (>= 0) 則換下的放到該格, 沒換下則清空該格
+        public void SetEquip(byte byOwner, byte byPart, ushort wItemID, CEquipData tValues, int iItemIdx)
         {
-            CItemBag tBag = WL.GameManager.ThingManage.Bag;
-            CEquipData tOld;
-            tBag.Set(byItemIdx, 0, 0);
-            if (tEquips.TryGetValue(byPart, out tOld))
-                tBag.Set(byItemIdx, tOld.ID, 1);
-            tEquips[byPart] = tEquip;
+            Dictionary<byte, ushort> tEquips = Equips(byOwner);
+            ushort wOld;
+            tEquips.TryGetValue(byPart, out wOld);
+            if (iItemIdx >= 0 && (wOld != 0 || wItemID != 0))
+                WL.GameManager.ThingManage.Bag.ItemID[iItemIdx] = wOld;
+            tEquips.Remove(byPart);
+            m_Values.Remove(byOwner << 8 | byPart);
+            if (wItemID == 0) return;
+            tEquips[byPart] = wItemID;
+            if (tValues != null)
+                m_Values[byOwner << 8 | byPart] = tValues;
         }
 
-        // (寵物,) 格 byte, 部位 byte
-        public void ItemIdxToEquip(bool bNpc, string strPacket, ref int iReadPos)
+        // (寵物 byte,) 部位 byte, 物品欄格 byte: 穿上該格的物品, 或脫到該格
+        public void ItemEquip(bool bNpc, bool bPutOn, string strPacket, ref int iReadPos)
         {
-            Dictionary<byte, CEquipData> tEquips = ReadEquips(bNpc, strPacket, ref iReadPos);
-            byte byItemIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            PutOn(tEquips, byItemIdx, CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), new CEquipData(WL.GameManager.ThingManage.Bag.ItemID[byItemIdx]));
-        }
-
-        // (寵物,) 部位 byte, 格 byte: 脫到物品欄該格
-        public void EquipToItem(bool bNpc, string strPacket, ref int iReadPos)
-        {
-            Dictionary<byte, CEquipData> tEquips = ReadEquips(bNpc, strPacket, ref iReadPos);
+            byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
             byte byPart = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             byte byItemIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            CEquipData tEquip;
-            if (tEquips.TryGetValue(byPart, out tEquip))
-            {
-                WL.GameManager.ThingManage.Bag.Set(byItemIdx, tEquip.ID, 1);
-                tEquips.Remove(byPart);
-            }
+            SetEquip(byOwner, byPart, bPutOn ? WL.GameManager.ThingManage.Bag.ItemID[byItemIdx] : (ushort)0, null, byItemIdx);
         }
 
-        // (寵物,) 部位 byte, 物品 ushort: 直接穿上
-        public void Fit(bool bNpc, string strPacket, ref int iReadPos)
+        // (寵物 byte,) 部位 byte, 物品 ushort (卸除時沒有)
+        public void Fit(bool bNpc, bool bFit, string strPacket, ref int iReadPos)
         {
-            Dictionary<byte, CEquipData> tEquips = ReadEquips(bNpc, strPacket, ref iReadPos);
+            byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
             byte byPart = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            tEquips[byPart] = new CEquipData(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
+            SetEquip(byOwner, byPart, bFit ? CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos) : (ushort)0, null, -1);
         }
 
-        // 寵物 byte, 部位 byte: 卸除
-        public void NpcUnfit(string strPacket)
-        {
-            int iReadPos = 1;
-            ReadEquips(true, strPacket, ref iReadPos).Remove(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
-        }
-
-        // (寵物,) 部位 byte 的裝備, 沒穿則 null
-        public CEquipData ReadEquip(bool bNpc, string strPacket, ref int iReadPos)
-        {
-            Dictionary<byte, CEquipData> tEquips = ReadEquips(bNpc, strPacket, ref iReadPos);
-            CEquipData tEquip;
-            tEquips.TryGetValue(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), out tEquip);
-            return tEquip;
-        }
-
-        // (寵物,) 部位 byte, 耐久度 byte
+        // (寵物 byte,) 部位 byte, 耐久度 byte
         public void SetDurable(bool bNpc, string strPacket, ref int iReadPos)
         {
-            CEquipData tEquip = ReadEquip(bNpc, strPacket, ref iReadPos);
+            byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
+            CEquipData tValues = Values(byOwner, CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
             byte byDurable = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            if (tEquip != null)
-                tEquip.Durable = byDurable;
-        }
-
-        // 身上裝備的耐久度回滿
-        public void Repair()
-        {
-            foreach (CEquipData tEquip in m_Equips.Values)
-                tEquip.Durable = tEquip.MaxDurable;
+            if (tValues != null)
+                tValues.Durable = byDurable;
         }
 
         public void RevEquipToItem(string strPacket)
         {
             int iReadPos = 1;
-            EquipToItem(false, strPacket, ref iReadPos);
+            ItemEquip(false, false, strPacket, ref iReadPos);
         }
 
         public void RevEquipToItemFNpc(string strPacket)
         {
             int iReadPos = 1;
-            EquipToItem(true, strPacket, ref iReadPos);
+            ItemEquip(true, false, strPacket, ref iReadPos);
         }
 
         public void RevFitEquip(string strPacket)
         {
             int iReadPos = 1;
-            Fit(false, strPacket, ref iReadPos);
+            Fit(false, true, strPacket, ref iReadPos);
         }
     }
 }

@@ -250,18 +250,19 @@ namespace Game.Logic
         // 領到 byte (1 領到)
         public void RevCashGiftMsg(string strPacket, ref int iReadPos)
         {
-            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "赠品领取成功" : "没有可领取的赠品", 2.0f);
+            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "赠品领取成功" : "没有可领取的赠品", 2.0f);
         }
 
         public void RevFightNpcEquip(string strPacket)
         {
             int iReadPos = 1;
-            WL.GameManager.EquipManage.Fit(true, strPacket, ref iReadPos);
+            WL.GameManager.EquipManage.Fit(true, true, strPacket, ref iReadPos);
         }
 
         public void RevFightNpcUnfit(string strPacket)
         {
-            WL.GameManager.EquipManage.NpcUnfit(strPacket);
+            int iReadPos = 1;
+            WL.GameManager.EquipManage.Fit(true, false, strPacket, ref iReadPos);
         }
 
         // 玩家坐上幫會交通工具: 玩家 ID, 交通工具編號

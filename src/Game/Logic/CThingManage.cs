@@ -2,7 +2,7 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 玩家身上的物品欄, 及身上裝備的耐久度
+    // 玩家身上的物品欄, 裝備的穿脫與耐久度
     public class CThingManage
     {
         public CItemBag Bag { get { return m_tBag; } } private CItemBag m_tBag = new CItemBag();
@@ -54,13 +54,13 @@ namespace Game.Logic
         public void RevItemIdxToEquip(string strPacket)
         {
             int iReadPos = 1;
-            WL.GameManager.EquipManage.ItemIdxToEquip(false, strPacket, ref iReadPos);
+            WL.GameManager.EquipManage.ItemEquip(false, true, strPacket, ref iReadPos);
         }
 
         public void RevItemIdxToEquipFNpc(string strPacket)
         {
             int iReadPos = 1;
-            WL.GameManager.EquipManage.ItemIdxToEquip(true, strPacket, ref iReadPos);
+            WL.GameManager.EquipManage.ItemEquip(true, true, strPacket, ref iReadPos);
         }
 
         public void RevMoveItem(string strPacket)
@@ -75,7 +75,7 @@ namespace Game.Logic
             m_tBag.Load(strPacket, ref iReadPos);
         }
 
-        // 賣給 NPC 的訊息 (文字)
+        // 文字
         public void RevSellItemMsg(string strPacket, ref int iReadPos)
         {
             UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
@@ -86,12 +86,12 @@ namespace Game.Logic
             WL.GameManager.EquipManage.SetDurable(false, strPacket, ref iReadPos);
         }
 
-        // 格 byte, 可否丟棄 byte: 可則清空該格
+        // 物品欄格 byte, 可丟棄 byte (1 可): 可則清空該格
         public void ThrowSpecItemCheck(string strPacket, ref int iReadPos)
         {
             byte byItemIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             if (CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1)
-                m_tBag.Set(byItemIdx, 0, 0);
+                m_tBag.ItemID[byItemIdx] = 0;
             else
                 UIHandle.AC_shortMsgForm.showMsg("此物品无法丢弃", 2.0f);
         }

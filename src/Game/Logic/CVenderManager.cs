@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using UnityEngine;
 using Game.Connect;
 using Game.Type;
 
@@ -22,7 +21,6 @@ namespace Game.Logic
                 ushort wItemID = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
                 m_LookGoods[wItemID] = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
             }
-            Debug.Log("[摊位] " + m_iLookVenderID + " 的商品 " + m_LookGoods.Count + " 件");
         }
 
         // 文字

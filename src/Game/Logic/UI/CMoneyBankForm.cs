@@ -10,7 +10,7 @@ namespace Game.Logic
         public void Appear()
         {
             m_bShow = true;
-            Debug.Log("[钱庄] 存款 " + WL.InGamePlayer.ATMGold);
+            Debug.Log("[钱庄] 存款 " + WL.InGamePlayer.BankGold);
         }
     }
 }

@@ -212,14 +212,15 @@ namespace Game.Type.Role
         // 物品欄該格的裝備帶著數值穿上
         public void FitEquip(ushort wItemID, byte byItemIdx, byte byPart, byte byDurable, ushort wColor, double dLimitTime, byte byMaxDurable, byte byLevel, ushort wMagicID, byte byStar, ushort wSparID, bool bShowMsg)
         {
-            WL.GameManager.EquipManage.PutOn(WL.GameManager.EquipManage.Equips, byItemIdx, byPart, new CEquipData(wItemID, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID));
+            ItemIdxToEquipFNpc(CEquipManage.C_Player, wItemID, byItemIdx, byPart, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID);
             if (bShowMsg)
-                Game.Logic.UIHandle.AC_shortMsgForm.showMsg("装备已穿上", 2.0f);
+                UIHandle.AC_shortMsgForm.showMsg("装备已穿上", 2.0f);
         }
 
         public void ItemIdxToEquipFNpc(byte byNpcIdx, ushort wItemID, byte byItemIdx, byte byPart, byte byDurable, ushort wColor, double dLimitTime, byte byMaxDurable, byte byLevel, ushort wMagicID, byte byStar, ushort wSparID)
         {
-            WL.GameManager.EquipManage.PutOn(WL.GameManager.EquipManage.NpcEquips(byNpcIdx), byItemIdx, byPart, new CEquipData(wItemID, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID));
+            CEquipData tValues = new CEquipData { Durable = byDurable, Color = wColor, LimitTime = dLimitTime, MaxDurable = byMaxDurable, Level = byLevel, MagicID = wMagicID, Star = byStar, SparID = wSparID };
+            WL.GameManager.EquipManage.SetEquip(byNpcIdx, byPart, wItemID, tValues, byItemIdx);
         }
 
         // 玩家的傳送 (25/21)
