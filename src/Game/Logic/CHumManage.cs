@@ -101,8 +101,10 @@ namespace Game.Logic
         {
         }
 
+        // 學習技能的訊息
         public void RevTrainMsg(string strPacket, ref int iReadPos)
         {
+            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
         }
 
         public void RevCashGiftMsg(string strPacket, ref int iReadPos)

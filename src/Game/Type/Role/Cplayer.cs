@@ -120,13 +120,26 @@ namespace Game.Type.Role
         {
         }
 
+        private CSkill[] m_Skill = NewSkills();
+
+        // 技能表的每一項 (依 Key) 一個技能
+        private static CSkill[] NewSkills()
+        {
+            CSkill[] tSkills = new CSkill[Game.Data.SkillData.Count];
+            for (int i = 0; i < tSkills.Length; i++)
+                tSkills[i] = new CSkill();
+            return tSkills;
+        }
+
         public int Int { get; set; }
-        public CSkill[] Skill { get; set; }
+        public CSkill[] Skill { get { return m_Skill; } set { m_Skill = value; } }
         public int Stg { get; set; }
         public E_WarType War_Style { get; set; }
 
+        // 出戰的寵物全部收回
         public void DisGoFightNpc()
         {
+            WL.GameManager.FNpcManage.GoFightNpcs.Clear();
         }
 
         public void FitEquip(ushort p1, byte p2, byte p3, byte p4, ushort p5, double p6, byte p7, byte p8, ushort p9, byte p10, ushort p11, bool p12)
