@@ -243,8 +243,10 @@ namespace Game.Logic
                 tPlayer.Lv = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
+        // 學習技能的訊息
         public void RevTrainMsg(string strPacket, ref int iReadPos)
         {
+            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
         }
 
         public void RevCashGiftMsg(string strPacket, ref int iReadPos)
