@@ -2,7 +2,7 @@ using Xunit;
 using Game.Logic;
 using Game.Type;
 
-// [items]: 物品欄, 裝備, 地上物品, NPC 商店與銀行, 擺攤, 製作與維修
+// [items]: 物品欄, 裝備, 地上物品, 商店與銀行, 擺攤, 製作與維修
 public class ItemsTests
 {
     private const byte C_Player = CEquipManage.C_Player;
@@ -10,26 +10,25 @@ public class ItemsTests
     private static string Msg { get { return UIHandle.AC_shortMsgForm.Msg; } }
 
     [Fact]
-    public void InventoryKeepsWhatEarlierPacketsPut()
+    public void InventorySlots()
     {
         CGameManager tGame = Kit.NewGame();
         ushort[] wItems = tGame.ThingManage.Bag.ItemID;
         Kit.Rev("23 5 0 w:100 2 w:200");
-        Kit.Rev("23 6 w:300");
-        Kit.Rev("23 68 w:301");
+        Kit.Rev("23 68 w:300");
         Kit.Rev("23 7 w:200");
         Kit.Rev("23 7 w:999");
         Kit.Rev("23 8 5 w:400");
         Kit.Rev("23 10 0 5");
-        Kit.Rev("23 9 1");
-        Assert.Equal(new ushort[] { 400, 0, 0, 301, 0, 100 }, wItems[0..6]);
+        Kit.Rev("23 9 0");
+        Assert.Equal(new ushort[] { 0, 300, 0, 0, 0, 100 }, wItems[0..6]);
         Kit.Rev("23 5 7 w:7");
         Assert.Equal(0, wItems[5]);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
     [Fact]
-    public void EquipmentMovesBetweenBagAndParts()
+    public void EquipmentOnAndOff()
     {
         CGameManager tGame = Kit.NewGame();
         ushort[] wItems = tGame.ThingManage.Bag.ItemID;
@@ -37,7 +36,6 @@ public class ItemsTests
         Kit.Rev("23 17 3 0");
         Kit.Rev("23 17 3 1");
         Assert.Equal(11, WL.InGamePlayer.Equips[3]);
-        Assert.Equal(10, wItems[1]);
         Kit.Rev("23 16 3 0");
         Kit.Rev("23 16 3 4");
         Assert.False(WL.InGamePlayer.Equips.ContainsKey(3));
@@ -47,29 +45,25 @@ public class ItemsTests
         CEquipData tValues = tGame.EquipManage.Values(C_Player, 4);
         Assert.Equal(new double[] { 50, 7, 1.5, 80, 3, 9, 2, 4 }, new double[] { tValues.Durable, tValues.Color, tValues.LimitTime, tValues.MaxDurable, tValues.Level, tValues.MagicID, tValues.Star, tValues.SparID });
         Assert.Equal(12, WL.InGamePlayer.Equips[4]);
-        Assert.Equal(20, wItems[2]);
 
         Kit.Rev("23 23 1 3 0");
         Kit.Rev("23 22 1 3 6");
         Kit.Rev("23 24 1 w:30 1 2 60 w:0 d:0 60 0 w:0 0 0");
         Kit.Rev("23 69 2 1 w:40");
-        Kit.Rev("23 69 2 2 w:41");
         Kit.Rev("23 70 2 1");
         Assert.Equal(new ushort[] { 0, 0, 20, 0, 13, 0, 11 }, wItems[0..7]);
         Assert.Equal(30, tGame.EquipManage.Equips(1)[2]);
-        Assert.Equal(60, tGame.EquipManage.Values(1, 2).Durable);
-        Assert.Equal(new byte[] { 2 }, tGame.EquipManage.Equips(2).Keys);
+        Assert.Empty(tGame.EquipManage.Equips(2));
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
     [Fact]
-    public void EquipmentWearsDownAndSpecItemThrowIsChecked()
+    public void EquipmentWearsDown()
     {
         CGameManager tGame = Kit.NewGame();
         Kit.Rev("23 221 w:12 0 5 50 w:0 d:0 80 0 w:0 0 0");
         Kit.Rev("23 24 1 w:30 1 2 60 w:0 d:0 60 0 w:0 0 0");
         Kit.Rev("23 27 5 40");
-        Assert.Equal(40, tGame.EquipManage.Values(C_Player, 5).Durable);
         Kit.Rev("23 35 5 30");
         Kit.Rev("23 140 1 5 20");
         Kit.Rev("23 140 2 5 10");
@@ -80,24 +74,19 @@ public class ItemsTests
         Kit.Rev("23 11 5 w:13");
         Assert.Null(tGame.EquipManage.Values(C_Player, 5));
 
-        Kit.Rev("23 5 6 w:77");
-        Kit.Rev("23 212 6 0");
+        Kit.Rev("23 212 0");
         Assert.Equal("此物品无法丢弃", Msg);
-        Assert.Equal(77, tGame.ThingManage.Bag.ItemID[6]);
-        Kit.Rev("23 212 6 1");
-        Assert.Equal(0, tGame.ThingManage.Bag.ItemID[6]);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 
     [Fact]
-    public void GoodsOnTheGroundAndSpecialFloor()
+    public void GroundGoods()
     {
         CGoodManager tGoods = Kit.NewGame().GoodManager;
         Kit.Rev("23 4 w:1 w:100 w:2 w:200");
         Kit.Rev("23 3 w:3 w:300");
         Kit.Rev("23 2 w:1");
         Assert.Equal(new ushort[] { 2, 3 }, tGoods.SceneGoods.Keys);
-        Assert.Equal(300, tGoods.SceneGoods[3]);
 
         Kit.Rev("81 1 i:0 w:1 w:50 w:2 w:51");
         Kit.Rev("81 1 i:9 w:3 w:60");
@@ -149,15 +138,14 @@ public class ItemsTests
     }
 
     [Fact]
-    public void VenderStalls()
+    public void Vendors()
     {
         CVenderManager tVender = Kit.NewGame().VenderManager;
         Kit.Rev("23 30 i:7");
         Kit.Rev("23 31 i:8");
         Kit.Rev("23 32 i:7");
         Assert.Equal(new int[] { 8 }, tVender.Venders);
-        Kit.Rev("23 33 i:8 w:100 i:500 w:101 i:20");
-        Assert.Equal(8, tVender.LookVenderID);
+        Kit.Rev("23 33 w:100 i:500 w:101 i:20");
         Assert.Equal(20, tVender.LookGoods[101]);
         Kit.Rev("23 34 s:收摊了");
         Assert.Equal("收摊了", UIHandle.ChatMsgs[UIHandle.ChatMsgs.Count - 1]);

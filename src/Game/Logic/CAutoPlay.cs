@@ -1,3 +1,5 @@
+using Game.Connect;
+
 namespace Game.Logic
 {
     public class CAutoPlay
@@ -9,10 +11,9 @@ namespace Game.Logic
             mbIsRelogin = false;
         }
 
-        // 修好 byte (1 修好)
         public void RevRepairEquip(string strPacket, ref int iReadPos)
         {
-            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "装备修理完成" : "装备修理失败", 2.0f);
+            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "装备修理完成" : "装备修理失败", 2.0f);
         }
     }
 }

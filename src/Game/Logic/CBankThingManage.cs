@@ -2,7 +2,7 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 銀行 (倉庫) 裡的物品, 解鎖的格數, 及銀行介面提領/存入的動畫
+    // 倉庫的物品, 解鎖的格數, 及提領/存入的動畫
     public static class CBankThingManage
     {
         public static CItemBag Bag { get { return ms_tBag; } } private static CItemBag ms_tBag = new CItemBag();
@@ -55,7 +55,6 @@ namespace Game.Logic
             ms_tBag.Move(strPacket, ref iReadPos);
         }
 
-        // 解鎖後的格數 byte
         public static void RevReleaseBankGridResult(string strPacket, ref int iReadPos)
         {
             ms_byGrids = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);

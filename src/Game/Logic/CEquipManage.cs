@@ -4,10 +4,9 @@ using Game.Type;
 
 namespace Game.Logic
 {
-    // 裝備 (部位 -> 物品): 玩家的即 WL.InGamePlayer.Equips, 寵物的依第幾隻; 及穿上時帶來的數值
+    // 裝備 (部位 -> 物品) 與穿上時給的數值, 依穿的一方: 第幾隻寵物, 或玩家 (C_Player, 即 InGamePlayer.Equips)
     public class CEquipManage
     {
-        // 穿的一方: 寵物為第幾隻, 玩家為 C_Player
         public const byte C_Player = 255;
         private Dictionary<byte, Dictionary<byte, ushort>> m_NpcEquips = new Dictionary<byte, Dictionary<byte, ushort>>();
         private Dictionary<int, CEquipData> m_Values = new Dictionary<int, CEquipData>();
@@ -21,7 +20,6 @@ namespace Game.Logic
             return m_NpcEquips[byOwner];
         }
 
-        // 沒有則 null
         public CEquipData Values(byte byOwner, byte byPart)
         {
             CEquipData tValues;
@@ -29,7 +27,7 @@ namespace Game.Logic
             return tValues;
         }
 
-        // 部位穿上物品 (0 即脫下) 與其數值; 給了物品欄格 (>= 0) 則換下的放到該格, 沒換下則清空該格
+        // 穿上 (物品 0 即脫下); iItemIdx >= 0 則與物品欄該格互換
         public void SetEquip(byte byOwner, byte byPart, ushort wItemID, CEquipData tValues, int iItemIdx)
         {
             Dictionary<byte, ushort> tEquips = Equips(byOwner);
@@ -38,14 +36,12 @@ namespace Game.Logic
             if (iItemIdx >= 0 && (wOld != 0 || wItemID != 0))
                 WL.GameManager.ThingManage.Bag.ItemID[iItemIdx] = wOld;
             tEquips.Remove(byPart);
-            m_Values.Remove(byOwner << 8 | byPart);
-            if (wItemID == 0) return;
-            tEquips[byPart] = wItemID;
-            if (tValues != null)
-                m_Values[byOwner << 8 | byPart] = tValues;
+            if (wItemID != 0)
+                tEquips[byPart] = wItemID;
+            m_Values[byOwner << 8 | byPart] = tValues;
         }
 
-        // (寵物 byte,) 部位 byte, 物品欄格 byte: 穿上該格的物品, 或脫到該格
+        // (寵物,) 部位, 物品欄格: 穿上該格的, 或脫到該格
         public void ItemEquip(bool bNpc, bool bPutOn, string strPacket, ref int iReadPos)
         {
             byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
@@ -54,15 +50,6 @@ namespace Game.Logic
             SetEquip(byOwner, byPart, bPutOn ? WL.GameManager.ThingManage.Bag.ItemID[byItemIdx] : (ushort)0, null, byItemIdx);
         }
 
-        // (寵物 byte,) 部位 byte, 物品 ushort (卸除時沒有)
-        public void Fit(bool bNpc, bool bFit, string strPacket, ref int iReadPos)
-        {
-            byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
-            byte byPart = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            SetEquip(byOwner, byPart, bFit ? CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos) : (ushort)0, null, -1);
-        }
-
-        // (寵物 byte,) 部位 byte, 耐久度 byte
         public void SetDurable(bool bNpc, string strPacket, ref int iReadPos)
         {
             byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
@@ -87,7 +74,7 @@ namespace Game.Logic
         public void RevFitEquip(string strPacket)
         {
             int iReadPos = 1;
-            Fit(false, true, strPacket, ref iReadPos);
+            SetEquip(C_Player, CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos), null, -1);
         }
     }
 }

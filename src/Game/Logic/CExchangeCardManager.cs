@@ -2,7 +2,6 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 換卡: 留下伺服器最後送來的資料
     public class CExchangeCardManager
     {
         public string LastData { get { return m_strLastData; } } private string m_strLastData = string.Empty;

@@ -249,22 +249,21 @@ namespace Game.Logic
             UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
         }
 
-        // 領到 byte (1 領到)
         public void RevCashGiftMsg(string strPacket, ref int iReadPos)
         {
-            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "赠品领取成功" : "没有可领取的赠品", 2.0f);
+            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "赠品领取成功" : "赠品领取失败", 2.0f);
         }
 
         public void RevFightNpcEquip(string strPacket)
         {
             int iReadPos = 1;
-            WL.GameManager.EquipManage.Fit(true, true, strPacket, ref iReadPos);
+            WL.GameManager.EquipManage.SetEquip(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos), null, -1);
         }
 
         public void RevFightNpcUnfit(string strPacket)
         {
             int iReadPos = 1;
-            WL.GameManager.EquipManage.Fit(true, false, strPacket, ref iReadPos);
+            WL.GameManager.EquipManage.SetEquip(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), 0, null, -1);
         }
 
         // 玩家坐上幫會交通工具: 玩家 ID, 交通工具編號

@@ -13,7 +13,6 @@ namespace Game.Logic
             Array.Clear(m_ItemID, 0, m_ItemID.Length);
         }
 
-        // 全部重載: (格 byte, 物品 ushort) 直到封包尾
         public void Load(string strPacket, ref int iReadPos)
         {
             Clear();
@@ -21,26 +20,22 @@ namespace Game.Logic
                 SetIdx(strPacket, ref iReadPos);
         }
 
-        // 格 byte, 物品 ushort
         public void SetIdx(string strPacket, ref int iReadPos)
         {
             byte byIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             m_ItemID[byIdx] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
-        // 格 byte: 清空
         public void DelIdx(string strPacket, ref int iReadPos)
         {
             m_ItemID[CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)] = 0;
         }
 
-        // 物品 ushort: 放到第一個空格
         public void Get(string strPacket, ref int iReadPos)
         {
             m_ItemID[Array.IndexOf(m_ItemID, (ushort)0)] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
         }
 
-        // 物品 ushort: 拿掉一個, 沒有則不變
         public void Del(string strPacket, ref int iReadPos)
         {
             int iIdx = Array.IndexOf(m_ItemID, CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
@@ -48,7 +43,6 @@ namespace Game.Logic
                 m_ItemID[iIdx] = 0;
         }
 
-        // 從格 byte, 到格 byte: 兩格互換
         public void Move(string strPacket, ref int iReadPos)
         {
             byte byFrom = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);

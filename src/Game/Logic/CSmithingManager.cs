@@ -1,6 +1,5 @@
 namespace Game.Logic
 {
-    // 鍛造: 強化與精煉的結果
     public class CSmithingManager
     {
         public void RevEnhaceSuccess(string strPacket, ref int iReadPos)

@@ -2,7 +2,6 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 玩家身上的物品欄, 裝備的穿脫與耐久度
     public class CThingManage
     {
         public CItemBag Bag { get { return m_tBag; } } private CItemBag m_tBag = new CItemBag();
@@ -15,8 +14,7 @@ namespace Game.Logic
 
         public void RevDamageEquip(string strPacket)
         {
-            int iReadPos = 1;
-            WL.GameManager.EquipManage.SetDurable(false, strPacket, ref iReadPos);
+            RevDamageInfo(strPacket);
         }
 
         public void RevDamageInfo(string strPacket)
@@ -75,7 +73,6 @@ namespace Game.Logic
             m_tBag.Load(strPacket, ref iReadPos);
         }
 
-        // 文字
         public void RevSellItemMsg(string strPacket, ref int iReadPos)
         {
             UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
@@ -83,16 +80,12 @@ namespace Game.Logic
 
         public void RevSomeThingDamage(string strPacket, ref int iReadPos)
         {
-            WL.GameManager.EquipManage.SetDurable(false, strPacket, ref iReadPos);
+            RevDamageSomeThing(strPacket, ref iReadPos);
         }
 
-        // 物品欄格 byte, 可丟棄 byte (1 可): 可則清空該格
         public void ThrowSpecItemCheck(string strPacket, ref int iReadPos)
         {
-            byte byItemIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
-            if (CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1)
-                m_tBag.ItemID[byItemIdx] = 0;
-            else
+            if (CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 0)
                 UIHandle.AC_shortMsgForm.showMsg("此物品无法丢弃", 2.0f);
         }
     }

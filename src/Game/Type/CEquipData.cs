@@ -1,6 +1,6 @@
 namespace Game.Type
 {
-    // 穿上裝備時伺服器給的數值
+    // 裝備穿上時給的數值
     public class CEquipData
     {
         public byte Durable, MaxDurable, Level, Star;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace Game.Logic
 {
-    // 錢莊介面
     public class CMoneyBankForm
     {
         public bool IsShow { get { return m_bShow; } } private bool m_bShow;

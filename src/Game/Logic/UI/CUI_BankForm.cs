@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace Game.Logic
 {
-    // 倉庫介面
     public class CUI_BankForm
     {
         public bool IsShow { get { return m_bShow; } } private bool m_bShow;
@@ -10,7 +9,7 @@ namespace Game.Logic
         public void Appear()
         {
             m_bShow = true;
-            Debug.Log("[仓库] " + CBankThingManage.Grids + "格");
+            Debug.Log("[仓库] 打开");
         }
     }
 }

@@ -2,17 +2,14 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 合成介面
     public class CUI_ComPoundForm
     {
-        // 成功 byte (1 成功), 花費 int
         public void RevMagciSparInlay(string strPacket, ref int iReadPos)
         {
             string strResult = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) == 1 ? "镶嵌成功" : "镶嵌失败";
             UIHandle.AC_shortMsgForm.showMsg(strResult + "，花费" + CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos) + "金", 2.0f);
         }
 
-        // 成功 byte (1 成功)
         public void RevMixMsg(string strPacket)
         {
             int iReadPos = 1;

@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace Game.Logic
 {
-    // 儲存箱介面 (開著時才有)
     public class CUI_StorageForm
     {
         public int ExpBox { get { return m_iExpBox; } } private int m_iExpBox;

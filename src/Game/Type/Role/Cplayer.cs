@@ -222,7 +222,6 @@ namespace Game.Type.Role
             WL.GameManager.FNpcManage.GoFightNpcs.Clear();
         }
 
-        // 物品欄該格的裝備帶著數值穿上
         public void FitEquip(ushort wItemID, byte byItemIdx, byte byPart, byte byDurable, ushort wColor, double dLimitTime, byte byMaxDurable, byte byLevel, ushort wMagicID, byte byStar, ushort wSparID, bool bShowMsg)
         {
             ItemIdxToEquipFNpc(CEquipManage.C_Player, wItemID, byItemIdx, byPart, byDurable, wColor, dLimitTime, byMaxDurable, byLevel, wMagicID, byStar, wSparID);
