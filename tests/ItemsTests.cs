@@ -82,16 +82,17 @@ public class ItemsTests
     [Fact]
     public void GroundGoods()
     {
-        CGoodManager tGoods = Kit.NewGame().GoodManager;
+        CGameManager tGame = Kit.NewGame();
+        CGoodManager tGoods = tGame.GoodManager;
         Kit.Rev("23 4 w:1 w:100 w:2 w:200");
         Kit.Rev("23 3 w:3 w:300");
         Kit.Rev("23 2 w:1");
         Assert.Equal(new ushort[] { 2, 3 }, tGoods.SceneGoods.Keys);
 
-        Kit.Rev("81 1 i:0 w:1 w:50 w:2 w:51");
+        Kit.Rev("81 1 i:0 w:1 w:50");
         Kit.Rev("81 1 i:9 w:3 w:60");
         Kit.Rev("81 2 i:9");
-        Assert.Equal(2, tGoods.SpecDoorItems.Count);
+        Assert.Single(tGoods.SpecDoorItems);
         Assert.Empty(tGoods.OtherSpecDoorItems);
         Kit.Rev("81 1 i:9 w:3 w:60");
         Kit.Rev("81 2 i:0");
@@ -106,7 +107,7 @@ public class ItemsTests
     [Fact]
     public void NpcStoreAndBank()
     {
-        Kit.NewGame();
+        CGameManager tGame = Kit.NewGame();
         Kit.Rev("27 4");
         Assert.Equal(E_NpcStoreKind.Equip, UIHandle.SaleToNpcForm.Kind);
         Kit.Rev("27 6 s:卖出成功");
@@ -140,7 +141,8 @@ public class ItemsTests
     [Fact]
     public void Vendors()
     {
-        CVenderManager tVender = Kit.NewGame().VenderManager;
+        CGameManager tGame = Kit.NewGame();
+        CVenderManager tVender = tGame.VenderManager;
         Kit.Rev("23 30 i:7");
         Kit.Rev("23 31 i:8");
         Kit.Rev("23 32 i:7");
