@@ -88,6 +88,8 @@ public class ItemsTests
         Kit.Rev("23 3 w:3 w:300");
         Kit.Rev("23 2 w:1");
         Assert.Equal(new ushort[] { 2, 3 }, tGoods.SceneGoods.Keys);
+        Kit.Rev("23 160 13 w:3 b:1 w:301");
+        Assert.Equal(301, tGoods.SceneGoods[3]);
 
         Kit.Rev("81 1 i:0 w:1 w:50");
         Kit.Rev("81 1 i:9 w:3 w:60");

@@ -1596,7 +1596,7 @@ namespace Game.Connect
                                 UIHandle.UI_ChangeHouseForm.RevUseClay(strPacket, ref iReadPos);
                                 break;
                             case 160:
-                                switch (byKind)
+                                switch (CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos))
                                 {
                                     case 13:
                                         WL.GameManager.GoodManager.RevSetShowAndItemID(strPacket, ref iReadPos);
