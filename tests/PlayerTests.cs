@@ -1,4 +1,3 @@
-using UnityEngine;
 using Xunit;
 using Game.Logic;
 using Game.Type;

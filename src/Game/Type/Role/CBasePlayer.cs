@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Game.Type;
 
 namespace Game.Type.Role
 {

@@ -1,5 +1,3 @@
-using Game.Type;
-
 namespace Game.Type.Role
 {
     public class CFHorse

@@ -1,5 +1,3 @@
-using Game.Type;
-
 namespace Game.Type.Role
 {
     // 角色的模型: 記下材質與特殊裝備的顏色、釣竿與姿勢, 畫出它們是引擎的工作

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game.Connect;
 using Game.Logic;
-using Game.Type;
 
 namespace Game.Type.Role
 {
