@@ -18,7 +18,7 @@ public class FightTests
         tMemory.FreeMemory = 50;
         tGame.HumManage.LoginCallCreatePlayer();
         WL.InGamePlayer.Role = new CRole();
-        WL.InGamePlayer.FHorse = new CFHorse();
+        Kit.Rev("23 116 w:104");
         WL.InGamePlayer.FHorse.Pose_Kind = E_Pose.Sit;
         UIHandle.UI_PkForm = new CUI_PkForm();
         UIHandle.CooperateFightForm = new CCooperateFightForm();

@@ -41,7 +41,8 @@ public class HomeTests
         Assert.Equal(30, WL.InGamePlayer.SportExp);
         Assert.Equal("[FFFF37]ExpUP[FFFFFF]", UIHandle.AC_shortMsgForm.Msg);
         Assert.True(CUtensilManage.Instance.IsShowSportExpBar);
-        CNpc tPet = WL.InGamePlayer.Npc[1] = new CNpc();
+        Kit.Rev("15 1 b:1 w:101");
+        CNpc tPet = WL.InGamePlayer.Npc[1];
         Kit.Rev("23 162 3 b:40 b:1 b:0");
         Assert.Equal(40, tPet.SportExp);
         Assert.Equal(40, CUtensilManage.Instance.SportExpBar);

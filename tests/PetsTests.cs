@@ -1,5 +1,6 @@
 using Xunit;
 using Game.Logic;
+using Game.Type.Role;
 
 // [pets]: 跟隨寵物, 交通工具, 星星, 地圖 NPC, 女僕與寵物成長
 public class PetsTests
@@ -10,23 +11,29 @@ public class PetsTests
         CGameManager tGame = Kit.NewGame();
         CFNpcManage tFNpc = tGame.FNpcManage;
         Kit.Rev("15 8 b:2 b:0 w:101 b:1 w:102");
+        CNpc[] tPets = WL.InGamePlayer.Npc;
         Kit.Rev("15 1 b:2 w:103");
         Kit.Rev("15 2 b:0");
         Kit.Rev("15 9 b:1 s:小白");
         Kit.Rev("15 25 b:1 w:202");
         Kit.Rev("8 2 b:1 b:3 i:500");
-        Assert.Equal(new byte[] { 1, 2 }, tFNpc.FollowNpcs.Keys);
-        Assert.Equal("小白", tFNpc.FollowNpcs[1].Name);
-        Assert.Equal(202, tFNpc.FollowNpcs[1].NpcID);
-        Assert.Equal(500, tFNpc.FollowNpcs[1].Attrs[3]);
-        Kit.Rev("15 8 b:1 b:4 w:104");
-        Assert.Equal(new byte[] { 4 }, tFNpc.FollowNpcs.Keys);
+        Assert.Null(tPets[0]);
+        Assert.Equal(103, tPets[2].NpcID);
+        Assert.Equal("小白", tPets[1].Name);
+        Assert.Equal(202, tPets[1].NpcID);
+        Assert.Equal(500, tPets[1].Attrs[3]);
+        Kit.Rev("15 8 b:1 b:3 w:104");
+        Assert.Null(tPets[1]);
+        Assert.Equal(104, tPets[3].NpcID);
 
         Kit.Rev("15 7 i:9 w:105");
         Assert.Equal(105, tFNpc.SceneFNpcs[9]);
         Kit.Rev("15 16 i:9 w:105");
         Kit.Rev("23 116 w:104");
         Assert.Equal(104, tFNpc.RidePets[WL.InGamePlayer.ID]);
+        Assert.NotNull(WL.InGamePlayer.FHorse);
+        Kit.Rev("15 17 i:" + WL.InGamePlayer.ID);
+        Assert.Null(WL.InGamePlayer.FHorse);
         Kit.Rev("15 17 i:9");
         Assert.False(tFNpc.RidePets.ContainsKey(9));
         Assert.Empty(WL.DebugLog.ErrLogs);

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Game.Connect;
+using Game.Type.Role;
 
 namespace Game.Logic
 {
@@ -29,27 +31,18 @@ namespace Game.Logic
                 m_GoFightNpcs.Add(byIdx);
         }
 
-        // 跟隨寵物: 寵物編號, 名字與屬性
-        public class CFollowNpc
-        {
-            public ushort NpcID;
-            public string Name = string.Empty;
-            public Dictionary<byte, int> Attrs = new Dictionary<byte, int>();
-        }
-
-        private Dictionary<byte, CFollowNpc> m_FollowNpcs = new Dictionary<byte, CFollowNpc>();
         private Dictionary<int, ushort> m_SceneFNpcs = new Dictionary<int, ushort>();
         private Dictionary<int, ushort> m_RidePets = new Dictionary<int, ushort>();
         private byte m_byPetKind;
         private string m_strPetData = string.Empty;
 
-        public Dictionary<byte, CFollowNpc> FollowNpcs { get { return m_FollowNpcs; } }
         public Dictionary<int, ushort> SceneFNpcs { get { return m_SceneFNpcs; } }
         public Dictionary<int, ushort> RidePets { get { return m_RidePets; } }
 
-        private CFollowNpc ReadFNpc(string strPacket, ref int iReadPos)
+        // 跟隨寵物即玩家身上的寵物 (欄位)
+        private CNpc ReadFNpc(string strPacket, ref int iReadPos)
         {
-            return m_FollowNpcs[CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)];
+            return WL.InGamePlayer.Npc[CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)];
         }
 
         // 玩家 ID, 寵物編號
@@ -62,10 +55,10 @@ namespace Game.Logic
         // 欄位, 寵物編號
         public void RevAddFollowNpc(string strPacket, ref int iReadPos)
         {
-            CFollowNpc tNpc = new CFollowNpc();
+            CNpc tNpc = new CNpc();
             byte byIdx = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             tNpc.NpcID = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
-            m_FollowNpcs[byIdx] = tNpc;
+            WL.InGamePlayer.Npc[byIdx] = tNpc;
         }
 
         public void RevChangeName(string strPacket, ref int iReadPos)
@@ -86,13 +79,13 @@ namespace Game.Logic
 
         public void RevDelFollowNpc(string strPacket, ref int iReadPos)
         {
-            m_FollowNpcs.Remove(CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
+            WL.InGamePlayer.Npc[CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos)] = null;
         }
 
         // 登入時載入全部: 數量, 再每隻 欄位, 寵物編號
         public void RevInitFNpc(string strPacket, ref int iReadPos)
         {
-            m_FollowNpcs.Clear();
+            Array.Clear(WL.InGamePlayer.Npc, 0, WL.InGamePlayer.Npc.Length);
             byte byCount = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             for (int i = 0; i < byCount; i++)
                 RevAddFollowNpc(strPacket, ref iReadPos);
@@ -106,7 +99,10 @@ namespace Game.Logic
 
         public void RevNotRidePet(string strPacket, ref int iReadPos)
         {
-            m_RidePets.Remove(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
+            int iPlayerID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
+            m_RidePets.Remove(iPlayerID);
+            if (iPlayerID == WL.InGamePlayer.ID)
+                WL.InGamePlayer.FHorse = null;
         }
 
         public void RevRidePet(string strPacket, ref int iReadPos)
@@ -117,12 +113,13 @@ namespace Game.Logic
         public void RevRidePetToMe(string strPacket, ref int iReadPos)
         {
             m_RidePets[WL.InGamePlayer.ID] = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
+            WL.InGamePlayer.FHorse = new CFHorse();
         }
 
         // 欄位, 屬性種類, 值
         public void RevSetFNpcAttr(string strPacket, ref int iReadPos)
         {
-            CFollowNpc tNpc = ReadFNpc(strPacket, ref iReadPos);
+            CNpc tNpc = ReadFNpc(strPacket, ref iReadPos);
             byte byAttr = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             tNpc.Attrs[byAttr] = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
         }
