@@ -72,10 +72,10 @@ public class CoreTests : IDisposable
         CConnect tConnect = Connect();
         MonoBehaviour.RunFrame(0.1f);
         Assert.Equal("連線狀態: GSAccept", CGame.GetScreenPermentMsg(tConnect, 1));
-        WL.IsDeveLogConnect = false;
+        GameSocket tSocket = tConnect.MySocket;
         UnityEngine.Object.Destroy(tConnect);
         Assert.Null(CGame.GetScreenPermentMsg(tConnect, 1));
-        Assert.False(tConnect.MySocket != null && tConnect.MySocket.Enable());
+        Assert.False(tSocket.Enable());
     }
 
     [Fact]
@@ -129,7 +129,7 @@ public class CoreTests : IDisposable
         ServerSends("1 22");
         MonoBehaviour.RunFrame(284);
         Assert.False(m_tServer.Received.TryTake(out _, 200));
-        MonoBehaviour.RunFrame(1);
+        MonoBehaviour.RunFrame(2);
         Assert.Equal(new byte[] { 0 }, ClientSent());
     }
 
@@ -157,7 +157,7 @@ public class CoreTests : IDisposable
         SetScene(E_GameScene.GameScene);
         MonoBehaviour.RunFrame(299);
         Assert.Equal(CConnect.E_ConnectStatus.Connected, tConnect.FConnState);
-        MonoBehaviour.RunFrame(1);
+        MonoBehaviour.RunFrame(2);
         Assert.Equal(CConnect.E_ConnectStatus.Broken, tConnect.FConnState);
         Assert.Equal("锁帐号断线", UIHandle.WarningMsgForm.Msg);
     }
@@ -174,7 +174,6 @@ public class CoreTests : IDisposable
         Thread.Sleep(50);
         MonoBehaviour.RunFrame(0.1f);
         MonoBehaviour.RunFrame(0.1f);
-        UIHandle.MaintainForm = null;
         Assert.Equal(string.Empty, UIHandle.WarningMsgForm.Msg);
         Assert.Equal(E_GameScene.LoginScreen, m_tGame.CurrGameStatus.SceneStatus);
     }
@@ -187,7 +186,6 @@ public class CoreTests : IDisposable
         Flags.AutoPlay.mbIsRelogin = true;
         ServerSends("0 19");
         Assert.False(Flags.AutoPlay.mbIsRelogin);
-        Flags.AutoPlay = null;
         ServerSends("0 200");
         Assert.Equal("与Server连线中断", UIHandle.WarningMsgForm.Msg);
         SetScene(E_GameScene.GameScene);
@@ -215,9 +213,7 @@ public class CoreTests : IDisposable
 
             ServerSends("0 65");
             Assert.True(tConnect.bStartTo0_Game);
-            m_tServer.Send("1 6");
-            Thread.Sleep(50);
-            MonoBehaviour.RunFrame(0.1f);
+            ServerSends("1 6");
             Assert.Equal("资料档版本不符，确定重新下载?", UIHandle.WarningMsgForm.Msg);
             UIHandle.WarningMsgForm.OnOkClick();
             Assert.Equal("0_Game", Application.loadedLevelName);

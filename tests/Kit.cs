@@ -10,22 +10,24 @@ using Game.Logic;
 // 測試共用: 公開 IP 替身與代理設定 (在任何 CConnect 建立之前), 以及一局新的遊戲
 public static class Kit
 {
-    public static IpServer IpService;
     private static GameObject ms_tGame;
 
     [ModuleInitializer]
     internal static void Init()
     {
-        IpService = new IpServer(0);
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + IpService.Port);
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + new IpServer(0).Port);
     }
 
-    // 如 Unity 載入第一個場景: 掛上 CGameManager
+    // 如 Unity 載入第一個場景: 掛上 CGameManager; 前一局留下的靜態狀態歸零
     public static CGameManager NewGame()
     {
         if (ms_tGame != null)
             Object.Destroy(ms_tGame);
         WL.InGamePlayer = null;
+        WL.IsFighting = false;
+        WL.IsDeveLogConnect = false;
+        Flags.AutoPlay = null;
+        UIHandle.MaintainForm = null;
         ms_tGame = new GameObject("GameManager");
         return ms_tGame.AddComponent<CGameManager>();
     }

@@ -60,13 +60,9 @@ public class ShopTests
     public void ShopHintOnMainForm()
     {
         Kit.NewGame();
+        Assert.False(UIHandle.MainForm.ShopHint.activeSelf);
         Kit.Rev("75 13");
-        CMainForm.Instance = new CMainForm();
-        CMainForm.Instance.ShopHint = new GameObject("ShopHint");
-        CMainForm.Instance.ShopHint.SetActive(false);
-        Kit.Rev("75 13");
-        Assert.True(CMainForm.Instance.ShopHint.activeSelf);
-        CMainForm.Instance = null;
+        Assert.True(UIHandle.MainForm.ShopHint.activeSelf);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 

@@ -46,9 +46,4 @@ public class IpServer
         {
         }
     }
-
-    public void Stop()
-    {
-        m_tListener.Stop();
-    }
 }

@@ -6,11 +6,9 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal List<Component> Components = new List<Component>();
-        public string name;
 
-        public GameObject(string strName)
+        public GameObject(string name)
         {
-            name = strName;
         }
 
         public bool activeSelf { get { return m_bActive; } } private bool m_bActive = true;

@@ -8,7 +8,7 @@ namespace Game.Logic
         // 角色 ID, 表情
         public void RevEmotion(string strPacket, ref int iReadPos)
         {
-            CBasePlayer tPlayer = WL.GameManager.HumManage.FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
+            CBasePlayer tPlayer = WL.GameManager.HumManage.ReadPlayer(strPacket, ref iReadPos);
             if (tPlayer != null)
                 tPlayer.Emotion = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }

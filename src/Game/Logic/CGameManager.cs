@@ -153,7 +153,7 @@ namespace Game.Logic
             UIHandle.UI_PokeGame = new CUI_PokeGame();
             UIHandle.WarningMsgForm = new CWarningMsgForm();
             UIHandle.UI_CreateGuildForm = new CUI_CreateGuildForm();
-            UIHandle.MainForm = new CMainForm();
+            UIHandle.MainForm = CMainForm.Instance = new CMainForm();
             Flags.Systems = new CSystems();
         }
 

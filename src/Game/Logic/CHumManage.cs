@@ -39,7 +39,7 @@ namespace Game.Logic
             m_strAccount = CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos);
         }
 
-        public Dictionary<int, CBasePlayer> OtherPlayers { get; set; } = new Dictionary<int, CBasePlayer>();
+        public Dictionary<int, CBasePlayer> OtherPlayers { get { return m_OtherPlayers; } set { m_OtherPlayers = value; } } private Dictionary<int, CBasePlayer> m_OtherPlayers = new Dictionary<int, CBasePlayer>();
 
         // 類型 7 與 12 沒有種類: 角色 ID, 地圖 ID
         public void ChangeMap(string strPacket)
@@ -61,7 +61,7 @@ namespace Game.Logic
         }
 
         // 讀角色 ID 並找出該玩家
-        private CBasePlayer ReadPlayer(string strPacket, ref int iReadPos)
+        public CBasePlayer ReadPlayer(string strPacket, ref int iReadPos)
         {
             return FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
         }
@@ -246,7 +246,7 @@ namespace Game.Logic
         // 學習技能的訊息
         public void RevTrainMsg(string strPacket, ref int iReadPos)
         {
-            UIHandle.AC_shortMsgForm.showMsg(Game.Connect.CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
+            UIHandle.AC_shortMsgForm.showMsg(CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 2.0f);
         }
 
         public void RevCashGiftMsg(string strPacket, ref int iReadPos)

@@ -19,11 +19,6 @@ namespace Game.Logic
                 tPlayer.TrafficID = iTrafficID;
         }
 
-        private static CBasePlayer ReadPlayer(string strPacket, ref int iReadPos)
-        {
-            return WL.GameManager.HumManage.FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
-        }
-
         // 丟在場景的交通工具被主人收回: 主人 ID
         public static void RevRecycleTraffic(string strPacket, ref int iReadPos)
         {
@@ -57,19 +52,21 @@ namespace Game.Logic
         public static void RevTrafficThrowToUse(string strPacket, ref int iReadPos)
         {
             int iPlayerID = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
-            SetTraffic(WL.GameManager.HumManage.FindPlayer(iPlayerID), ms_Thrown[iPlayerID]);
+            ushort wTrafficID;
+            if (ms_Thrown.TryGetValue(iPlayerID, out wTrafficID))
+                SetTraffic(WL.GameManager.HumManage.FindPlayer(iPlayerID), wTrafficID);
             ms_Thrown.Remove(iPlayerID);
         }
 
         public static void RevUnuseTraffic(string strPacket, ref int iReadPos)
         {
-            SetTraffic(ReadPlayer(strPacket, ref iReadPos), 0);
+            SetTraffic(WL.GameManager.HumManage.ReadPlayer(strPacket, ref iReadPos), 0);
         }
 
         // 玩家 ID, 交通工具編號
         public static void RevUseTraffic(string strPacket, ref int iReadPos)
         {
-            CBasePlayer tPlayer = ReadPlayer(strPacket, ref iReadPos);
+            CBasePlayer tPlayer = WL.GameManager.HumManage.ReadPlayer(strPacket, ref iReadPos);
             SetTraffic(tPlayer, CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
 

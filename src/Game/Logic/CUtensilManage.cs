@@ -31,7 +31,7 @@ namespace Game.Logic
         // 玩家 ID, 家具索引, 座位
         public void RevDoBathinHome(string strPacket, ref int iReadPos)
         {
-            CBasePlayer tPlayer = WL.GameManager.HumManage.FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
+            CBasePlayer tPlayer = WL.GameManager.HumManage.ReadPlayer(strPacket, ref iReadPos);
             int iHomeIdx = CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos);
             byte byPos = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
             if (tPlayer == null)
@@ -65,7 +65,7 @@ namespace Game.Logic
         // 玩家 ID
         public void RevUnDoBathinHome(string strPacket, ref int iReadPos)
         {
-            CBasePlayer tPlayer = WL.GameManager.HumManage.FindPlayer(CBaseConnect.PacketReadOne<int>(strPacket, ref iReadPos));
+            CBasePlayer tPlayer = WL.GameManager.HumManage.ReadPlayer(strPacket, ref iReadPos);
             if (tPlayer == null)
                 return;
             tPlayer.SitHomeIdx = tPlayer.SitFurIdxPos = 0;

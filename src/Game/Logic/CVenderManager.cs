@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Game.Connect;
-using Game.Type;
 
 namespace Game.Logic
 {
@@ -22,7 +21,7 @@ namespace Game.Logic
 
         public void RevMsg(string strPacket, ref int iReadPos)
         {
-            UIHandle.ChatMsgFormAdd((int)EStringShowInfoKind.ES_SYSTEM, CBaseConnect.PacketReadOne<string>(strPacket, ref iReadPos), 0);
+            WL.GameManager.AddSys2Msg(strPacket, ref iReadPos);
         }
 
         public void RevOtherSetVender(string strPacket, ref int iReadPos)

@@ -2,12 +2,9 @@ namespace Game.Data.DataMgrs
 {
     public class CMovieDataMgr
     {
-        private bool m_bPlaying;
-
-        // 劇情動畫狀態回到未播放
+        // 劇情動畫的播放屬引擎, 這裡沒有動畫狀態可重設
         public void ResetMovieState()
         {
-            m_bPlaying = false;
         }
     }
 }

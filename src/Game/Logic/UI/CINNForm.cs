@@ -16,6 +16,8 @@ namespace Game.Logic
 
         public void OnShowStateChange()
         {
+            if (!m_bIsAppear)
+                return;
             m_strMsg = "寄放的宠物: " + string.Join(", ", WL.GameManager.INNManager.INNFNpcs);
             Debug.Log("[旅馆] " + m_strMsg);
         }

@@ -14,6 +14,11 @@ namespace Game.Logic
         }
 
         public static CMainForm Instance { get; set; }
-        public GameObject ShopHint;
+        public GameObject ShopHint = new GameObject("ShopHint");
+
+        public CMainForm()
+        {
+            ShopHint.SetActive(false);
+        }
     }
 }

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
 using Game.Connect;
+using Game.Data;
 
 namespace Game.Logic
 {
@@ -19,12 +21,12 @@ namespace Game.Logic
         }
 
         // 圖示變灰的技能
-        public System.Collections.Generic.List<ushort> GraySkills { get { return m_GraySkills; } } private System.Collections.Generic.List<ushort> m_GraySkills = new System.Collections.Generic.List<ushort>();
+        public List<ushort> GraySkills { get { return m_GraySkills; } } private List<ushort> m_GraySkills = new List<ushort>();
 
         // 等級為 0 的技能圖示變灰, 否則恢復
         public void CheckSkillImgGray(ushort skillId)
         {
-            Game.Data.COneSkillData data = Game.Data.SkillData.FindOne(skillId);
+            COneSkillData data = SkillData.FindOne(skillId);
             if (data.ID <= 0)
                 return;
             m_GraySkills.Remove(skillId);

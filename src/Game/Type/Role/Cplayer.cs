@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Game.Connect;
+using Game.Data;
 using Game.Logic;
 
 namespace Game.Type.Role
@@ -204,7 +205,7 @@ namespace Game.Type.Role
         // 技能表的每一項 (依 Key) 一個技能
         private static CSkill[] NewSkills()
         {
-            CSkill[] tSkills = new CSkill[Game.Data.SkillData.Count];
+            CSkill[] tSkills = new CSkill[SkillData.Count];
             for (int i = 0; i < tSkills.Length; i++)
                 tSkills[i] = new CSkill();
             return tSkills;
@@ -241,7 +242,7 @@ namespace Game.Type.Role
 
         public void ReBadoDeliver(string strPacket, ref int iReadPos)
         {
-            m_byDeliver = Game.Connect.CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            m_byDeliver = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
         }
 
         // 身上的寵物 (最多四隻) 與野餐盒裡的食物 ID
