@@ -154,15 +154,15 @@ public class FightTests
     {
         CGameManager tGame = Kit.NewGame();
         tGame.HumManage.LoginCallCreatePlayer();
-        WL.InGamePlayer.Stg = 5;
-        WL.InGamePlayer.Int = 5;
+        Kit.Rev("8 3 1 i:5");
+        Kit.Rev("8 3 2 i:5");
         Kit.Rev("79 1");
         Assert.Equal(E_CareerFormType.Balance, UIHandle.CareerForm.FormType);
         Assert.True(UIHandle.CareerForm.IsAppear);
-        WL.InGamePlayer.Stg = 6;
+        Kit.Rev("8 3 1 i:6");
         Kit.Rev("79 1");
         Assert.Equal(E_CareerFormType.Fight, UIHandle.CareerForm.FormType);
-        WL.InGamePlayer.Int = 7;
+        Kit.Rev("8 3 2 i:7");
         Kit.Rev("79 1");
         Assert.Equal(E_CareerFormType.Magic, UIHandle.CareerForm.FormType);
         Kit.Rev("79 2 s:尚未满级");

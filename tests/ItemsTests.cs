@@ -71,8 +71,11 @@ public class ItemsTests
         Kit.Rev("23 28 1 2 5");
         Assert.Equal(10, tGame.EquipManage.Values(C_Player, 5).Durable);
         Assert.Equal(5, tGame.EquipManage.Values(1, 2).Durable);
+        Assert.Null(tGame.EquipManage.Values(C_Player, 9));
         Kit.Rev("23 11 5 w:13");
         Assert.Null(tGame.EquipManage.Values(C_Player, 5));
+        Kit.Rev("23 27 5 33");
+        Assert.Equal(33, tGame.EquipManage.Values(C_Player, 5).Durable);
 
         Kit.Rev("23 212 0");
         Assert.Equal("此物品无法丢弃", Msg);

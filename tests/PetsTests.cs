@@ -105,6 +105,8 @@ public class PetsTests
         tNpc = NowScene.MapNpcs[702];
         Assert.True(tNpc.IsShow);
         Assert.Equal(new int[] { 2, 30, 40, 4, 5, 6, 7 }, new int[] { tNpc.Status, tNpc.X, tNpc.Y, tNpc.Emotion, tNpc.Pose, tNpc.PoseStep, tNpc.SignIcon });
+        Kit.Rev("22 4 b:1 w:703 b:0");
+        Assert.Equal(new ushort[] { 703 }, NowScene.MapNpcs.Keys);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }
 

@@ -53,8 +53,12 @@ namespace Game.Logic
         public void SetDurable(bool bNpc, string strPacket, ref int iReadPos)
         {
             byte byOwner = bNpc ? CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos) : C_Player;
-            CEquipData tValues = Values(byOwner, CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
+            byte byPart = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            CEquipData tValues = Values(byOwner, byPart);
             byte byDurable = CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos);
+            // 穿上時沒給數值的部位, 由耐久開始記
+            if (tValues == null && Equips(byOwner).ContainsKey(byPart))
+                m_Values[byOwner << 8 | byPart] = tValues = new CEquipData();
             if (tValues != null)
                 tValues.Durable = byDurable;
         }

@@ -3,18 +3,10 @@ using Game.Connect;
 
 namespace Game.Logic
 {
-    // 旅館寄放的寵物與玩家帶著的寵物 (寵物編號 ushort)
+    // 旅館寄放的寵物 (寵物編號 ushort); 玩家帶著的是 InGamePlayer.Npc
     public class CINNManager
     {
         public List<ushort> INNFNpcs { get { return m_INNFNpcs; } } private List<ushort> m_INNFNpcs = new List<ushort>();
-        private List<ushort> m_PlayerFNpcs = new List<ushort>();
-
-        private void MoveFNpc(string strPacket, ref int iReadPos, List<ushort> from, List<ushort> to)
-        {
-            ushort wNpcId = CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos);
-            from.Remove(wNpcId);
-            to.Add(wNpcId);
-        }
 
         public void DelINNFNpc(string strPacket, ref int iReadPos)
         {
@@ -33,13 +25,13 @@ namespace Game.Logic
         // 玩家的寵物寄放到旅館
         public void SaveINNFNpc(string strPacket, ref int iReadPos)
         {
-            MoveFNpc(strPacket, ref iReadPos, m_PlayerFNpcs, m_INNFNpcs);
+            m_INNFNpcs.Add(CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos));
         }
 
         // 旅館的寵物領回玩家身上
         public void SavePlayerFNpc(string strPacket, ref int iReadPos)
         {
-            MoveFNpc(strPacket, ref iReadPos, m_INNFNpcs, m_PlayerFNpcs);
+            DelINNFNpc(strPacket, ref iReadPos);
         }
 
         // 交換: 玩家的寵物寄放, 旅館的寵物領回

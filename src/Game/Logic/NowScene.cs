@@ -48,9 +48,10 @@ namespace Game.Logic
             ReadNpc(strPacket, ref iReadPos).SignIcon = ReadByte(strPacket, ref iReadPos);
         }
 
-        // 數量, 再每個 NPC 編號, 狀態
+        // 數量, 再每個 NPC 編號, 狀態 (換地圖時整張重讀)
         public static void RevInitMNpcStatus(string strPacket, ref int iReadPos)
         {
+            ms_MapNpcs.Clear();
             byte byCount = ReadByte(strPacket, ref iReadPos);
             for (int i = 0; i < byCount; i++)
                 ReadNpc(strPacket, ref iReadPos).Status = ReadByte(strPacket, ref iReadPos);

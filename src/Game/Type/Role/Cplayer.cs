@@ -8,7 +8,9 @@ namespace Game.Type.Role
 {
     public class Cplayer : CBasePlayer
     {
-        // 自己的屬性 (種類 -> 數值)
+        // 自己的屬性 (種類 -> 數值): 1 力量, 2 智力
+        private const byte C_AttrStg = 1;
+        private const byte C_AttrInt = 2;
         public Dictionary<byte, int> Attrs = new Dictionary<byte, int>();
         public int SaleGold { get { return m_iSaleGold; } } private int m_iSaleGold;
         public int BankGold { get { return m_iBankGold; } } private int m_iBankGold;
@@ -211,9 +213,9 @@ namespace Game.Type.Role
             return tSkills;
         }
 
-        public int Int { get; set; }
+        public int Int { get { return Attrs.GetValueOrDefault(C_AttrInt); } }
         public CSkill[] Skill { get { return m_Skill; } set { m_Skill = value; } }
-        public int Stg { get; set; }
+        public int Stg { get { return Attrs.GetValueOrDefault(C_AttrStg); } }
         public E_WarType War_Style { get; set; }
 
         // 出戰的寵物全部收回
