@@ -144,7 +144,7 @@ public class FightTests
         Kit.Rev("67 5 w:3 w:101 w:999 w:102");
         Assert.Equal(0, tSkills[0].Lv);
         Assert.Equal(0, tSkills[1].Lv);
-        Assert.Equal(new ushort[] { 102 }, UIHandle.UI_HotKeyForm.GraySkills);
+        Assert.Equal(new ushort[] { 101, 102 }, UIHandle.UI_HotKeyForm.GraySkills);
         Assert.Equal("以下技能已经被遗忘: 火球术\n冰箭\n", UIHandle.AC_shortMsgForm.Msg);
         Assert.Empty(WL.DebugLog.ErrLogs);
     }

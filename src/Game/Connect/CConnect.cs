@@ -1866,16 +1866,16 @@ namespace Game.Connect
                                     switch (byTemp)
                                     {
                                         case 1:
-                                            UIHandle.AC_shortMsgForm.showMsg("有一方玩家Lv未满100级！", 2000f);
+                                            UIHandle.AC_shortMsgForm.showMsg("有一方玩家Lv未满100级！", 2.0f);
                                             break;
                                         case 2:
-                                            UIHandle.AC_shortMsgForm.showMsg("有一方玩家游戏时间不足，无法交易！", 2000f);
+                                            UIHandle.AC_shortMsgForm.showMsg("有一方玩家游戏时间不足，无法交易！", 2.0f);
                                             break;
                                         case 3:
-                                            UIHandle.AC_shortMsgForm.showMsg("对方玩家上线不足，无法交易", 2000f);
+                                            UIHandle.AC_shortMsgForm.showMsg("对方玩家上线不足，无法交易", 2.0f);
                                             break;
                                         case 4:
-                                            UIHandle.AC_shortMsgForm.showMsg("交易对象未达100等无法进行交易", 2000);
+                                            UIHandle.AC_shortMsgForm.showMsg("交易对象未达100等无法进行交易", 2.0f);
                                             break;
                                     }
                                     break;
@@ -2687,12 +2687,12 @@ namespace Game.Connect
                                         continue;
 
                                     WL.InGamePlayer.Skill[SkillData.FindOne(skillid).Key].SetLv(0);
+                                    UIHandle.UI_HotKeyForm.CheckSkillImgGray(skillid);
 
                                     skillname += data.Name + "\n";
                                 }
                                 if (skillname == string.Empty)
                                     return;
-                                UIHandle.UI_HotKeyForm.CheckSkillImgGray(skillid);
                                 if (UIHandle.AC_shortMsgForm != null && WL.InGamePlayer != null)
                                     UIHandle.AC_shortMsgForm.showMsg("以下技能已经被遗忘: " + skillname, 3.0f);
                                 break;
