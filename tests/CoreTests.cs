@@ -8,7 +8,7 @@ using Game.Logic;
 using Game.Type;
 using Game.Utility;
 
-// [core]: 連線本身的工作, 經由真的 socket 與伺服器替身
+// 連線本身的工作, 經由真的 socket 與伺服器替身
 public class CoreTests : IDisposable
 {
     private GameServer m_tServer = new GameServer(0);

@@ -3,7 +3,7 @@ using Xunit;
 using Game.Logic;
 using Game.Type;
 
-// [events]: 事件, 旅館, GM 功能, 活動與其他系統
+// 事件, 旅館, GM 功能, 活動與其他系統
 public class EventsTests
 {
     [Fact]

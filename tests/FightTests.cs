@@ -4,7 +4,7 @@ using Game.Logic;
 using Game.Type;
 using Game.Type.Role;
 
-// [fight]: 戰鬥, 出戰寵物, 技能, 轉生命格
+// 戰鬥, 出戰寵物, 技能, 轉生命格
 public class FightTests
 {
     [Fact]

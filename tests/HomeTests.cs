@@ -3,7 +3,7 @@ using Xunit;
 using Game.Logic;
 using Game.Type.Role;
 
-// [home]: 家園與家具, 訓練, 帳篷, 體育器材與小遊戲, 家園的小系統
+// 家園與家具, 訓練, 帳篷, 體育器材與小遊戲, 家園的小系統
 public class HomeTests
 {
     [Fact]

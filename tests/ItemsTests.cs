@@ -2,7 +2,7 @@ using Xunit;
 using Game.Logic;
 using Game.Type;
 
-// [items]: 物品欄, 裝備, 地上物品, 商店與銀行, 擺攤, 製作與維修
+// 物品欄, 裝備, 地上物品, 商店與銀行, 擺攤, 製作與維修
 public class ItemsTests
 {
     private const byte C_Player = CEquipManage.C_Player;

@@ -5,7 +5,7 @@ using Game.Logic;
 using Game.Type;
 using Game.Type.Role;
 
-// [login]: 登入回應, 角色, 帳號與伺服器規則, 進入遊戲, 聊天, 序號, 快捷鍵
+// 登入回應, 角色, 帳號與伺服器規則, 進入遊戲, 聊天, 序號, 快捷鍵
 public class LoginTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using Xunit;
 using Game.Logic;
 using Game.Type.Role;
 
-// [pets]: 跟隨寵物, 交通工具, 星星, 地圖 NPC, 女僕與寵物成長
+// 跟隨寵物, 交通工具, 星星, 地圖 NPC, 女僕與寵物成長
 public class PetsTests
 {
     [Fact]

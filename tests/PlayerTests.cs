@@ -3,7 +3,7 @@ using Game.Logic;
 using Game.Type;
 using Game.Type.Role;
 
-// [player]: 自己與其他玩家的狀態、顏色與釣魚、金錢、任務
+// 自己與其他玩家的狀態、顏色與釣魚、金錢、任務
 public class PlayerTests
 {
     // 登入為 5 號, 場景中另有 7 號

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using Game.Logic;
 
-// [shop]: 商城的選單, 結果, 提示與點數
+// 商城的選單, 結果, 提示與點數
 public class ShopTests
 {
     [Fact]

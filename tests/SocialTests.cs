@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Xunit;
 using Game.Logic;
 
-// [social]: 隊伍, 好友與黑名單, 組織, 情人與留言板, 交易與傳送
+// 隊伍, 好友與黑名單, 組織, 情人與留言板, 交易與傳送
 public class SocialTests
 {
     private static string ShownMsg()
