@@ -218,7 +218,7 @@ namespace Game.Connect
                 {
                     WL.GameManager.DisconnectTo0_Game();
                 });
-                Action wmUpgrADE = new Action(delegate()
+                Action wmUpgrade = new Action(delegate()
                 {
                     WL.GameManager.CallUpgradeAPK();
                 });
@@ -474,7 +474,7 @@ namespace Game.Connect
                         switch (byKind)
                         {
                             case 17:	//執行檔版本不符，確定更新
-                                UIHandle.WarningMsgForm.showMsg(wmUpgrADE, null, sMsg);
+                                UIHandle.WarningMsgForm.showMsg(wmUpgrade, null, sMsg);
                                 break;
                             case 19:
                                 if (Flags.AutoPlay != null)
@@ -2227,8 +2227,8 @@ namespace Game.Connect
                                 WL.GameManager.ShoppingManager.RevSavePoint(strPacket, ref iReadPos);
                                 break;
                             case 5:		//Rev 兌換序號
-                                byte s = (byte)CBaseConnect.PacketReadOne(strPacket, E_PacketReadType.eByte, ref iReadPos);
-                                switch (s)
+                                byte byResult = (byte)CBaseConnect.PacketReadOne(strPacket, E_PacketReadType.eByte, ref iReadPos);
+                                switch (byResult)
                                 {
                                     case 1:
                                         WL.GameManager.FlyMsgManager.AddMsg("无效的序号，请检查输入的序号是否正确");
