@@ -570,7 +570,7 @@ namespace Game.Connect
                                 }
                                 break;
                             case 23:
-                                WL.GameManager.FConnect.SedMessage(63, (byte)5, string.Empty);       //CG回應
+                                WL.GameManager.FConnect.SedMessage(63, 5, string.Empty);       //CG回應
                                 break;
                             case 24:
                                 WL.GameManager.RevFunctionSwitch(strPacket, ref iReadPos);
@@ -1337,7 +1337,7 @@ namespace Game.Connect
                                     CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos),
                                     CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<double>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos),
                                     CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos), CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos),
-                                    (ushort)CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
+                                    CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos));
                                 break;
                             case 25:    //該物品暫時無法捡取
                                 UIHandle.AC_shortMsgForm.showMsg("该物品暂时无法捡取", 2.0f);
@@ -1793,7 +1793,7 @@ namespace Game.Connect
                                     CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos),
                                     CBaseConnect.PacketReadOne<ushort>(strPacket, ref iReadPos),
                                     CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos),
-                                    (ushort)CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), false
+                                    CBaseConnect.PacketReadOne<byte>(strPacket, ref iReadPos), false
                                     );
                                 break;
                             case 209: break;
